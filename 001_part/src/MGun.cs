@@ -479,6 +479,7 @@ public class MGun : MonoBehaviour
         // kills in total.
         PlayerPrefs.SetInt("CurrentScore", PlayerPrefs.GetInt("CurrentScore") + 5);
         PlayerPrefs.SetInt("CurrentPoints", PlayerPrefs.GetInt("CurrentPoints") + 10);
+        GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
 
         int currentScore = PlayerPrefs.GetInt("CurrentScore");
         int waveNumber = PlayerPrefs.GetInt("WavePoints");

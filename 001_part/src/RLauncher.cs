@@ -377,6 +377,7 @@ public class RLauncher : MonoBehaviour
 
         int currentPoints = (PlayerPrefs.GetInt("CurrentPoints") + 10);
         PlayerPrefs.SetInt("CurrentPoints", currentPoints);
+        GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
 
         int currentScore = PlayerPrefs.GetInt("CurrentScore");
         int waveNumber = PlayerPrefs.GetInt("WavePoints");

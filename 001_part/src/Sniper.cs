@@ -532,6 +532,7 @@ public class Sniper : MonoBehaviour {
    
         PlayerPrefs.SetInt("CurrentScore", PlayerPrefs.GetInt("CurrentScore") + 5);
         PlayerPrefs.SetInt("CurrentPoints", PlayerPrefs.GetInt("CurrentPoints") + 10);
+        GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
         int currentScore = PlayerPrefs.GetInt("CurrentScore");
         int waveNumber = PlayerPrefs.GetInt("WavePoints");
 

@@ -24,12 +24,12 @@ public class FadeOut : MonoBehaviour
 				GameStatus.GetChild ("Canvas", "Dot").SetActive (true);
 				
                 //increment unlocked wave if player hasnt played it already
-                if(PlayerPrefs.GetInt("WavePoints") == PlayerPrefs.GetInt("UnlockedIndex") + 1)
+                if(PlayerPrefs.GetInt("WavePoints") == PlayerPrefs.GetInt("UnlockedLevelIndex") + 1)
 				{
-					PlayerPrefs.SetInt ("UnlockedIndex",PlayerPrefs.GetInt("UnlockedIndex")+1);
-					if(PlayerPrefs.GetInt("UnlockedIndex") > 5)
+					PlayerPrefs.SetInt ("UnlockedLevelIndex",PlayerPrefs.GetInt("UnlockedLevelIndex")+1);
+					if(PlayerPrefs.GetInt("UnlockedLevelIndex") > 5)
 					{
-						PlayerPrefs.SetInt ("UnlockedIndex",6);		//infinity mode 6
+						PlayerPrefs.SetInt ("UnlockedLevelIndex",6);		//infinity mode 6
 					}
 				}
 				PlayerPrefs.Save ();
