@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -39,7 +40,13 @@ public static class Play
 			}
 			if (type.TypeInitializer != null)
 			{
-				type.TypeInitializer.Invoke(null, null);
+				// The static initializer runs again through a call of its own (invoking it by
+				// reflection does nothing once it has run).
+				DynamicMethod rerun = new DynamicMethod("rerun", null, Type.EmptyTypes, type.Module, true);
+				ILGenerator il = rerun.GetILGenerator();
+				il.Emit(OpCodes.Call, type.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				rerun.Invoke(null, null);
 			}
 		}
 		Host.Reset();

@@ -304,7 +304,7 @@ public class GameGUI : MonoBehaviour {
         restSeconds = (countDownSeconds - guiTime + PauseEnd);
 		// Rounding up keeps 0.2 s showing as 00:01 rather than 00:00.
 		roundedRestSeconds = Mathf.CeilToInt (restSeconds);		
-		if (roundedRestSeconds > 0 && !isPause) {
+		if (roundedRestSeconds > 0 && !isPause && PlayerStatus.IsPlayerAlive) {
 			displaySeconds = roundedRestSeconds % 60;
 			displayMinutes = (int)roundedRestSeconds / 60;
 		} else if (!PlayerStatus.IsPlayerAlive || (roundedRestSeconds == 0 && !isPause)) {

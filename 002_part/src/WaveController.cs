@@ -382,6 +382,7 @@ public class WaveController : MonoBehaviour {
 		wavePoint1.SetActive (true);
 		wavePoint2.SetActive (true);
 		wavePoint5.SetActive (true);
+		tank.GetComponent<Tank> ().Unlock ();
 		for (int i=0; i < wave5DisabledObjects.Length; i++) {
 			wave5DisabledObjects[i].SetActive(false);
 			
