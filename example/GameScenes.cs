@@ -129,7 +129,7 @@ public static partial class Scenes
 			generator.spawnPoints[i].rotation = Quaternion.LookRotation(-Ahead(spawns[i], 40));
 		}
 		// A barrel stands in the line of fire of the first spawn point.
-		Make.At("Barrel", Ahead(spawns[0], 37), "Drum", typeof(CapsuleCollider), typeof(Explodable), typeof(Hit_Normal))
+		Make.At("Barrel", Ahead(spawns[0], 37), "Drum", typeof(CapsuleCollider), typeof(Explodable))
 			.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
 		float[] packs = { -30, -14, -3, 3, 14, 30 };
 		for (int i = 0; i < packs.Length; i++)
@@ -392,7 +392,14 @@ public static partial class Scenes
 		Host.BuildAsset("Prefab/Rocket", () => Shot("Rocket", "Rocket", typeof(CapsuleCollider), typeof(BazookaRocketOnHit)));
 		// The kit Gun's bullets (the rocket launcher's is a rocket to the hit scripts).
 		Host.BuildAsset("Prefab/KitBullet", () => { Make.Begin(); return Make.Object("KitBullet", null, typeof(AS_Bullet)); });
-		Host.BuildAsset("Prefab/KitRocket", () => { Make.Begin(); return Make.Object("KitRocket", "BazookaRocket", typeof(AS_Bullet)); });
+		Host.BuildAsset("Prefab/KitRocket", () =>
+		{
+			Make.Begin();
+			GameObject rocket = Make.Object("KitRocket", "BazookaRocket", typeof(AS_Bullet), typeof(SphereCollider), typeof(Rigidbody));
+			rocket.GetComponent<SphereCollider>().radius = 0.2f;
+			rocket.GetComponent<Rigidbody>().useGravity = false;
+			return rocket;
+		});
 		Host.BuildAsset("Prefab/Terrain", () =>
 		{
 			Make.Begin();

@@ -40,7 +40,7 @@ namespace UnityEngine
 		public Vector3 center;
 		public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
 
-		// Entry distance along a unit ray, or -1; a ray starting inside hits at distance 0.
+		// Entry distance along a unit ray, or -1; as in Unity, a ray starting inside a collider misses it.
 		internal virtual float Intersect(Vector3 o, Vector3 d, out Vector3 normal) { normal = Vector3.zero; return -1f; }
 		internal virtual Vector3 BoxSize { get { return Vector3.zero; } }
 		// World-space box around the collider (its corners turned with the transform).
@@ -78,7 +78,7 @@ namespace UnityEngine
 				if (t2 < tmax) tmax = t2;
 			}
 			if (tmax < tmin || tmax < 0f) return -1f;
-			if (tmin < 0f) return 0f;
+			if (tmin < 0f) return -1f;
 			Vector3 n = Vector3.zero; n[axis] = sign;
 			normal = transform.TransformDirection(n);
 			return tmin;
@@ -115,7 +115,7 @@ namespace UnityEngine
 			Vector3 c = transform.TransformPoint(center);
 			Vector3 oc = o - c;
 			float b = Vector3.Dot(oc, d), q = oc.sqrMagnitude - r * r;
-			if (q <= 0f) return 0f;
+			if (q <= 0f) return -1f;
 			float disc = b * b - q;
 			if (b > 0f || disc < 0f) return -1f;
 			float t = -b - (float)Math.Sqrt(disc);
@@ -230,7 +230,9 @@ namespace UnityEngine
 				Collider own = go.GetComponentInChildren<Collider>();
 				if (own == null || !own.enabled) continue;
 				Vector3 path = to - from;
-				foreach (RaycastHit h in Cast(from, path == Vector3.zero ? Vector3.forward : path, path.magnitude, DefaultRaycastLayers, go))
+				// A moving body meets what its path brings within its own reach.
+				float reach = path == Vector3.zero ? 0f : own.bounds.extents.magnitude;
+				foreach (RaycastHit h in Cast(from, path == Vector3.zero ? Vector3.forward : path, path.magnitude + reach, DefaultRaycastLayers, go))
 				{
 					Rigidbody other = h.collider.attachedRigidbody;
 					if (h.collider.isTrigger || rb.isKinematic && (other == null || other.isKinematic)) continue;
