@@ -162,6 +162,26 @@ public class SurvivalTests
 		Assert.False(barrel);
 	}
 
+	// The player's rocket (F with the launcher) sets the barrel off as well.
+	[Fact]
+	public void ARocketSetsTheBarrelOffKillingTheSoldiersNearIt()
+	{
+		Start();
+		Play.Do("click WeaponSwapButton\nwait 1.2\nclick WeaponSwapButton\nwait 1.2");
+		GameObject barrel = GameObject.Find("Barrel");
+		Func<GameObject[]> near = () => GameStatus.InfinityEnemies.Where(s => s && Vector3.Distance(s.transform.position, barrel.transform.position) < 5).ToArray();
+		for (int i = 0; i < 6000 && near().Length == 0; i++)
+		{
+			Host.Frame();
+		}
+		GameObject[] soldiers = near();
+		Assert.NotEmpty(soldiers);
+		Assert.True(barrel.GetComponent<CapsuleCollider>().enabled);
+		Play.Do("aim Barrel\npress F\nwait 0.2");
+		Assert.False(barrel.GetComponent<CapsuleCollider>().enabled);
+		Assert.All(soldiers, s => Assert.False(s.GetComponent<Soldier>().isAlive));
+	}
+
 	// At zero health the died text, then the game over panel; its buttons come 4 s later. Restart
 	// banks the coins and starts a fresh run; menu loads the main menu.
 	[Fact]

@@ -165,6 +165,10 @@ public class WaveTests
 		Assert.True(Shown("/WavePoint5"));
 		Assert.Equal("95", Score);
 		Assert.Equal("6", Ammo);
+		// The reloaded wave's tank drives up.
+		Vector3 tank = GameObject.Find("TankPivot").transform.position;
+		Do("wait 1");
+		Assert.NotEqual(tank, GameObject.Find("TankPivot").transform.position);
 	}
 
 	// Job 12.
