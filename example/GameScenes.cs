@@ -35,9 +35,7 @@ public static partial class Scenes
 
 		// The tank drives up from the south-west in wave 5, the drone passes over in wave 6.
 		Vector3 tankStart = new Vector3(-177, 0, 177);
-		GameObject tank = Make.At("WavePoint5/TankPivot", tankStart, "Tank", typeof(BoxCollider), typeof(Tank), typeof(Hit_Normal1));
-		Box(tank, new Vector3(0, 1.5f, 0), new Vector3(4, 3, 6));
-		Make.Object("WavePoint5/TankPivot/Tiger/Turret/FiringPosition").transform.localPosition = new Vector3(0, 2.5f, 4);
+		GameObject tank = Tank("WavePoint5/TankPivot", tankStart);
 		GameObject drone = Drone("WavePoint6/Drone");
 		foreach (string group in groups)
 		{
@@ -138,10 +136,8 @@ public static partial class Scenes
 		}
 
 		GameObject drone = Drone("Drone");
-		GameObject tank = Make.At("TankPivot", new Vector3(0, 0, 250), "Tank", typeof(BoxCollider), typeof(Tank), typeof(Hit_Normal1));
+		GameObject tank = Tank("TankPivot", new Vector3(0, 0, 250));
 		tank.transform.rotation = Quaternion.Euler(0, 180, 0);
-		Box(tank, new Vector3(0, 1.5f, 0), new Vector3(4, 3, 6));
-		Make.Object("TankPivot/Tiger/Turret/FiringPosition").transform.localPosition = new Vector3(0, 2.5f, 4);
 		drone.SetActive(false);
 		tank.SetActive(false);
 		generator.nextGroups = new GameObject[] { drone, tank };
@@ -294,6 +290,15 @@ public static partial class Scenes
 		// A group's second soldier of a kind is named as Unity names a copy.
 		troop.name = "Marine_Troop_" + kind + (index < 3 ? "" : " (1)");
 		return troop;
+	}
+
+	/// <summary>The tank at its start, with the turret's firing position.</summary>
+	static GameObject Tank(string path, Vector3 position)
+	{
+		GameObject tank = Make.At(path, position, "Tank", typeof(BoxCollider), typeof(Tank), typeof(Hit_Normal1));
+		Box(tank, new Vector3(0, 1.5f, 0), new Vector3(4, 3, 6));
+		Make.Object(path + "/Tiger/Turret/FiringPosition").transform.localPosition = new Vector3(0, 2.5f, 4);
+		return tank;
 	}
 
 	/// <summary>The drone at its start above the field, flying west, with its firing position.</summary>
