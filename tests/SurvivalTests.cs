@@ -21,13 +21,13 @@ public class SurvivalTests
 	static GunHanddle Guns { get { return GameObject.Find("Player").GetComponent<GunHanddle>(); } }
 	static GameObject Named(string name) { return Host.AllObjects().FirstOrDefault(o => o.name == name); }
 
-	/// <summary>A living soldier not behind the barrel (nor in its blast), waiting for one to come when needed.</summary>
-	static GameObject Soldier()
+	/// <summary>A living soldier not behind the barrel (nor in its blast) other than the one given, waiting for one to come when needed.</summary>
+	static GameObject Soldier(GameObject other = null)
 	{
 		for (int i = 0; i < 600; i++)
 		{
 			GameObject barrel = GameObject.Find("Barrel");
-			GameObject found = GameStatus.InfinityEnemies.FirstOrDefault(s => s && s.GetComponent<Soldier>().isAlive
+			GameObject found = GameStatus.InfinityEnemies.FirstOrDefault(s => s && s != other && s.GetComponent<Soldier>().isAlive
 				&& (!barrel || Vector3.Distance(s.transform.position, barrel.transform.position) > 5));
 			if (found)
 			{
@@ -76,6 +76,14 @@ public class SurvivalTests
 		Assert.Equal("10", ScoreText);
 		Play.Do("wait 3");
 		Assert.False(soldier);
+
+		// With the machine gun, one hit on each of two soldiers kills neither.
+		Play.Do("click WeaponSwapButton");
+		soldier = Soldier();
+		GameObject second = Soldier(soldier);
+		Assert.Equal(0, Shoot(soldier));
+		Assert.Equal(0, Shoot(second));
+		Assert.True(second.GetComponent<Soldier>().isAlive);
 	}
 
 	// Every 8th kill refills the machine gun (+20) and the launcher (+3); every 12th drops a pack
@@ -130,17 +138,27 @@ public class SurvivalTests
 		Assert.True(drone.activeSelf);
 		Assert.False(tank.activeSelf);
 
-		Play.Do("click WeaponSwapButton\nclick WeaponSwapButton\nwait 4");
-		Assert.Equal(30, Shoot(drone));
-		Assert.False(drone.activeSelf);
-		Assert.Equal(21, GameStatus.Killed);
-
-		Assert.Equal(10, Shoot(Soldier(), 30));
+		soldier = Soldier();
+		Shoot(soldier);
+		Assert.Equal(10, Shoot(soldier, 30));
 		Host.Frame();
 		Assert.True(tank.activeSelf);
-		Assert.Equal(30, Shoot(tank));
-		Assert.False(tank.activeSelf);
+		// Each needs five sniper hits of its own: four on the tank and one on the drone down neither.
+		for (int i = 0; i < 4; i++)
+		{
+			Shoot(tank);
+		}
+		Shoot(drone);
+		Assert.True(drone.activeSelf);
+		Assert.True(tank.activeSelf);
+
+		Play.Do("click WeaponSwapButton\nclick WeaponSwapButton\nwait 4");
+		Assert.Equal(30, Shoot(drone, 31));
+		Assert.False(drone.activeSelf);
 		Assert.Equal(32, GameStatus.Killed);
+		Assert.Equal(30, Shoot(tank, 32));
+		Assert.False(tank.activeSelf);
+		Assert.Equal(33, GameStatus.Killed);
 	}
 
 	// A soldier's bullet sets the barrel off: the soldiers within 5 units die for 10 points each.

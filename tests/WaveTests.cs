@@ -84,8 +84,14 @@ public class WaveTests
 		Assert.True(rifle.GetComponent<Test>().enabled);
 		Assert.Equal("0", Score);
 		Assert.Equal("5", Ammo);
-		// The second body hit, by the HUD fire button, kills; the score follows a second later.
-		Do("click FireButton\nwait 0.5");
+		// A body hit on another soldier is that soldier's first: it fires back and lives.
+		GameObject gun = GameObject.Find("WavePoint1/Marine_Troop_gun");
+		Do("aim WavePoint1/Marine_Troop_gun\npress X\nwait 1.1");
+		Assert.True(gun.GetComponent<BoxCollider>().enabled);
+		Assert.True(gun.GetComponent<Test>().enabled);
+		Assert.Equal("0", Score);
+		// The rifle's second body hit, by the HUD fire button, kills; the score follows a second later.
+		Do("aim WavePoint1/Marine_Troop_rifle\nclick FireButton\nwait 0.5");
 		Assert.False(rifle.GetComponent<BoxCollider>().enabled);
 		Assert.Equal("0", Score);
 		Do("wait 0.6");
@@ -94,10 +100,10 @@ public class WaveTests
 		HeadShots("WavePoint1", 1, 1);
 		Assert.Equal("10", Score);
 		Assert.Equal("20", Points);
-		// Three shots through the dead soldier empty the magazine, and it reloads.
-		Do("aim WavePoint1/Marine_Troop_rifle\npress X\nwait 1.1\npress X\nwait 1.1");
+		// Shots at the dead soldiers' head and body score nothing; the magazine empties and reloads.
+		Do("press X\nwait 1.1");
 		Assert.Equal("1", Ammo);
-		Do("press X\nwait 0.1");
+		Do("aim WavePoint1/Marine_Troop_rifle\npress X\nwait 1.1");
 		Assert.Equal("6", Ammo);
 		Assert.Equal("10", Score);
 	}
@@ -127,6 +133,20 @@ public class WaveTests
 		Assert.True(Shown("Canvas/SelectWavePanel"));
 		Assert.True(WaveButton(3).interactable);
 		Assert.False(WaveButton(4).interactable);
+
+		// Wave 5 (an interstitial loaded) ended by the rocket launcher, with one more kill while the
+		// complete panel is up: the ad's end unlocks wave 6.
+		Play.Start(2, "WavePoints", 1, "UnlockedLevelIndex", 4);
+		FinishWave1();
+		Do("click Wave5\nwait 0.1\nclick WeaponSwapButton\nwait 0.1\nclick WeaponSwapButton\nwait 0.1");
+		foreach (string troop in new[] { "WavePoint1/Marine_Troop_rifle", "WavePoint1/Marine_Troop_gun", "WavePoint1/Marine_Troop_sniper", "WavePoint2/Marine_Troop_rifle", "WavePoint5/Marine_Troop_rifle" })
+		{
+			Do("aim " + troop + "\npress X\nwait 1.1");
+		}
+		Assert.True(Shown("Canvas/WaveCompletePanel"));
+		Assert.Contains("Ad: interstitial shown", Do("wait 4"));
+		Assert.Equal("120", Score);
+		Assert.Equal(5, PlayerPrefs.GetInt("UnlockedLevelIndex"));
 	}
 
 	/// <summary>Wave 1 played to its end (three head shots), and the next-wave button pressed once it is unlocked.</summary>

@@ -84,6 +84,11 @@ public class WeaponTests
 		Assert.InRange(left, 88, 92);
 		Play.Do("release FireButton\nwait 1");
 		Assert.Equal(left.ToString(), Ammo);
+		// One hit on each of two rifle troops kills neither.
+		GameObject second = GameObject.Find("WavePoint2/Marine_Troop_rifle");
+		Play.Do("aim WavePoint1/Marine_Troop_rifle\npress X\nwait 0.2\naim WavePoint2/Marine_Troop_rifle\npress X\nwait 1.1");
+		Assert.True(second.GetComponent<BoxCollider>().enabled);
+		Assert.Equal(95, PlayerPrefs.GetInt("CurrentScore"));
 
 		Play.Do("click WeaponSwapButton\nwait 0.1");
 		Assert.Equal("RPG", GameStatus.CurrentGun);

@@ -45,7 +45,7 @@ public class ColorList {
 	public static void DecrementThemeIndex() {
 		ThemeIndex--;
 		if(ThemeIndex < 0)
-			ThemeIndex = TOTAL_THEME_COLORS - 1;
+			ThemeIndex = TOTAL_THEME_COLORS;
 	}
 
 	public static Color GetVehicleColorByIndex() {

@@ -20,27 +20,27 @@ public class MGun : MonoBehaviour
     RaycastHit hit;
     Ray ray;
     /// <summary>
-    /// These counters are per enemy type, not per enemy. Two hits on any two different rifle troops
-    /// count as the second hit.
+    /// Hits on the rifle, gun and sniper troops, counted for each troop on its own. Two hits on the
+    /// same troop kill it.
     /// </summary>
-    int hitCountR = 0;
-    int hitCountG = 0;
-    int hitCountS = 0;
+    Dictionary<GameObject, int> hitCountR = new Dictionary<GameObject, int>();
+    Dictionary<GameObject, int> hitCountG = new Dictionary<GameObject, int>();
+    Dictionary<GameObject, int> hitCountS = new Dictionary<GameObject, int>();
 
     /// <summary>
-    /// Hit count used by Die for Soldier targets in scene 3. It is reset to 0 after every second
-    /// hit.
+    /// Hit count used by Die for each Soldier target in scene 3. A soldier's count is cleared when
+    /// its second hit kills it.
     /// </summary>
-    int hitCount=0;
+    Dictionary<GameObject, int> hitCount = new Dictionary<GameObject, int>();
     /// <summary>
-    /// Tank and drone hits in scene 3. They need five hits in total across all tanks and drones,
-    /// and the count is reset after each kill.
+    /// Tank and drone hits in scene 3. Each tank or drone needs five hits of its own, and its count
+    /// is cleared when it is destroyed.
     /// </summary>
-    int hitCountTank = 0;
+    Dictionary<GameObject, int> hitCountTank = new Dictionary<GameObject, int>();
     /// <summary>
     /// Tank and drone hits outside scene 3, counted the same way as hitCountTank.
     /// </summary>
-    int hitCounter=0;
+    Dictionary<GameObject, int> hitCounter = new Dictionary<GameObject, int>();
 
     /// <summary>
     /// Magazine size. Refills in this class cap it at 100.
@@ -70,7 +70,7 @@ public class MGun : MonoBehaviour
 
     /// <summary>
     /// Cached in Update from PlayerPrefs. ShowAd and AdCompletedPassed compare cs against the wave
-    /// thresholds, so they see the value from the last frame.
+    /// thresholds; while ShowAd is waiting, cs keeps the score the wave ended on.
     /// </summary>
     int cs;
     int wv;
@@ -100,10 +100,13 @@ public class MGun : MonoBehaviour
     void Update()
     {
         // These values are refreshed every frame so the ad and unlock logic reads up-to-date cs
-        // and wv.
+        // and wv; cs is held while ShowAd is waiting.
         remainingBullets.text = bullets.ToString();
 
-        cs = PlayerPrefs.GetInt("CurrentScore");
+        if (!IsInvoking("ShowAd"))
+        {
+            cs = PlayerPrefs.GetInt("CurrentScore");
+        }
         wv = PlayerPrefs.GetInt("WavePoints");
 
         if (GameStatus.GetChild("Canvas", "HudPanel").activeSelf)
@@ -164,22 +167,21 @@ public class MGun : MonoBehaviour
             // runs.
             if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, Mathf.Infinity))
             {
-                // For Tank and Drone
-                if (hit.transform.tag == "Tank" || hit.transform.tag == "Drone")
+                // For Tank and Drone outside scene 3
+                if ((hit.transform.tag == "Tank" || hit.transform.tag == "Drone") && SceneManager.GetActiveScene().buildIndex != 3)
                 {
-                    hitCounter++;
                     // The fifth hit spawns flames for 5 seconds and hides the target through
                     // Deactivate.
-                    if (hitCounter >= 5)
+                    if (GameStatus.AddHit(hitCounter, hit.collider.gameObject) >= 5)
                     {
                         GameObject tFlames = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity);
                         Destroy(tFlames, 5);
                         Invoke("Deactivate", 0);
-                        hitCounter = 0;
+                        hitCounter.Remove(hit.collider.gameObject);
                     }
                 }
-                // For Bazook Rocket 
-                if (hit.transform.tag == "Rocket")
+                // For Bazook Rocket outside scene 3
+                if (hit.transform.tag == "Rocket" && SceneManager.GetActiveScene().buildIndex != 3)
                 {
                     Debug.Log("Rocket hit");
                     // The short delay leaves the explosion at hit.point spawning on the same frame
@@ -198,10 +200,9 @@ public class MGun : MonoBehaviour
                         // For Rifle Enemy
                         if (hit.transform.name == "Marine_Troop_rifle")
                         {
-                            hitCountR++;
-                            // The second hit kills. It disables the colliders and Test so the body
-                            // takes no more hits, and it stops iMove.
-                            if (hitCountR >= 2)
+                            // The second hit on this troop kills. It disables the colliders and Test
+                            // so the body takes no more hits, and it stops iMove.
+                            if (GameStatus.AddHit(hitCountR, hit.collider.gameObject) >= 2)
                             {
                                 hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
                                 PlayerPrefs.SetInt("EnemiesKilled", PlayerPrefs.GetInt("EnemiesKilled") + 1);
@@ -209,7 +210,7 @@ public class MGun : MonoBehaviour
                                 hit.collider.enabled = false;
                                 hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                                 hit.collider.gameObject.GetComponent<Test>().enabled = false;
-                                hitCountR = 0;
+                                hitCountR.Remove(hit.collider.gameObject);
                                 // Score and points are added one second later in ScoreWait, so the
                                 // death animation plays first.
                                 StartCoroutine("ScoreWait");
@@ -227,8 +228,7 @@ public class MGun : MonoBehaviour
                         // For Gun Enemy
                         else if (hit.transform.name == "Marine_Troop_gun")
                         {
-                            hitCountG++;
-                            if (hitCountG >= 2)
+                            if (GameStatus.AddHit(hitCountG, hit.collider.gameObject) >= 2)
                             {
                                 hit.collider.gameObject.GetComponent<Animation>().Play("MG_Die_on_belt");
                                 PlayerPrefs.SetInt("EnemiesKilled", PlayerPrefs.GetInt("EnemiesKilled") + 1);
@@ -236,7 +236,7 @@ public class MGun : MonoBehaviour
                                 hit.collider.enabled = false;
                                 hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                                 hit.collider.gameObject.GetComponent<Test>().enabled = false;
-                                hitCountG = 0;
+                                hitCountG.Remove(hit.collider.gameObject);
                                 StartCoroutine("ScoreWait");
                             }
                             else
@@ -249,8 +249,7 @@ public class MGun : MonoBehaviour
                         // For Sniper Enemy
                         else if (hit.transform.name == "Marine_Troop_sniper")
                         {
-                            hitCountS++;
-                            if (hitCountS >= 2)
+                            if (GameStatus.AddHit(hitCountS, hit.collider.gameObject) >= 2)
                             {
                                 hit.collider.gameObject.GetComponent<Animation>().Play("Die");
                                 PlayerPrefs.SetInt("EnemiesKilled", PlayerPrefs.GetInt("EnemiesKilled") + 1);
@@ -258,7 +257,7 @@ public class MGun : MonoBehaviour
                                 hit.collider.enabled = false;
                                 hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                                 hit.collider.gameObject.GetComponent<Test>().enabled = false;
-                                hitCountS = 0;
+                                hitCountS.Remove(hit.collider.gameObject);
                                 StartCoroutine("ScoreWait");
                             }
                             else
@@ -301,14 +300,13 @@ public class MGun : MonoBehaviour
                     }
                     if (hit.transform.tag == "Tank" || hit.transform.tag == "Drone")
                     {
-                        hitCountTank++;
-                        if (hitCountTank >= 5)
+                        if (GameStatus.AddHit(hitCountTank, hit.collider.gameObject) >= 5)
                         {
                             hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                             GameObject tFlames = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity);
                             Destroy(tFlames, 5);
                             Invoke("Deactivate", 0);
-                            hitCountTank = 0;
+                            hitCountTank.Remove(hit.collider.gameObject);
 
                             GameStatus.Killed++;
                             // Killed reaching exactly 20 or 31 sets EnemyGenerator.onceCalled.
@@ -338,13 +336,13 @@ public class MGun : MonoBehaviour
                                     }
 
                                 }
-                                // Below 15, three rockets are added. For example, 14 becomes 17
-                                // here. At 15 or more the count is set to 15.
+                                // Below 15, three rockets are added, capped at 15. For example, 14
+                                // becomes 15.
                                 if (rocketLauncher.GetComponent<RLauncher>().bullets < 15)
                                 {
                                     rocketLauncher.GetComponent<RLauncher>().bullets += 3;
                                 }
-                                else if (rocketLauncher.GetComponent<RLauncher>().bullets >= 15)
+                                if (rocketLauncher.GetComponent<RLauncher>().bullets >= 15)
                                 {
                                     rocketLauncher.GetComponent<RLauncher>().bullets = 15;
                                 }
@@ -375,14 +373,13 @@ public class MGun : MonoBehaviour
         }
     }
     /// <summary>
-    /// Handles a hit on a Soldier in scene 3. Every second call kills the soldier that hit
-    /// currently points at.
+    /// Handles a hit on a Soldier in scene 3. The second hit on the same soldier kills the soldier
+    /// that hit currently points at.
     /// </summary>
     public void Die()
     {
         Instantiate(impact, hit.point, Quaternion.identity);
-        hitCount++;
-        if (hitCount >= 2)
+        if (GameStatus.AddHit(hitCount, hit.collider.gameObject) >= 2)
         {
             // isAlive guards Killed so a soldier that is already dead is not counted twice.
             if (hit.collider.gameObject.GetComponent<Soldier>().isAlive)
@@ -464,7 +461,7 @@ public class MGun : MonoBehaviour
             // This is cleared last, so the isAlive checks above see the soldier as still alive
             // during this kill.
             hit.collider.gameObject.GetComponent<Soldier>().isAlive = false;
-            hitCount = 0;
+            hitCount.Remove(hit.collider.gameObject);
         }
     }
     public void WaveComplete()
@@ -483,6 +480,12 @@ public class MGun : MonoBehaviour
 
         int currentScore = PlayerPrefs.GetInt("CurrentScore");
         int waveNumber = PlayerPrefs.GetInt("WavePoints");
+        // The score this wave ends on, kept for ShowAd and AdCompletedPassed: Update holds cs
+        // while ShowAd is waiting.
+        if (!IsInvoking("ShowAd"))
+        {
+            cs = currentScore;
+        }
         // For each level, choosen the score and how much score mean to pass 
         // This will check the score you are, if you reached the score for each level
         // It will show a add and unlock next wave/level if there is next wave/level

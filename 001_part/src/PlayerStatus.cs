@@ -27,12 +27,13 @@ public class PlayerStatus {
     }
 
     /// <summary>
-    /// Restores a living player: full bar, cleared hiding flag, gun re-enabled and the default gun
-    /// selected.
+    /// Restores a living player: the HUD shown again, full bar, cleared hiding flag, gun re-enabled
+    /// and the default gun selected.
     /// </summary>
     static public void Reset()
     {
         IsPlayerAlive = true;
+        GameStatus.GetCanvasPanel("HudPanel").SetActive(true);
         GameStatus.GetChild("Canvas", "Scope").SetActive(false);
         GameStatus.GetChild("Canvas", "Dot").SetActive(true);
         GameStatus.GetChild("Canvas", "DiedText").SetActive(false);

@@ -57,8 +57,12 @@ public class RLauncher : MonoBehaviour
         remainingBullets.text = bullets.ToString();
 
        
-            // Cached each frame because ShowAd reads cs when it is invoked later.
-            cs = PlayerPrefs.GetInt("CurrentScore");
+            // Cached each frame because ShowAd reads cs when it is invoked later; held while ShowAd
+            // is waiting, so a later kill does not change the wave's score.
+            if (!IsInvoking("ShowAd"))
+            {
+                cs = PlayerPrefs.GetInt("CurrentScore");
+            }
             wv = PlayerPrefs.GetInt("WavePoints");
    
 
@@ -115,7 +119,8 @@ public class RLauncher : MonoBehaviour
             {
                 // The impact effect spawns at the hit object's origin, not at the exact hit point.
                 GameObject gt = Instantiate(impact, hit.transform.position, Quaternion.identity) as GameObject;
-                if (hit.transform.tag == "Tank" || hit.transform.tag == "Drone")
+                // Outside scene 3; scene 3 handles tanks and rockets in its own branch below.
+                if ((hit.transform.tag == "Tank" || hit.transform.tag == "Drone") && SceneManager.GetActiveScene().buildIndex != 3)
                 {
 
                
@@ -125,7 +130,7 @@ public class RLauncher : MonoBehaviour
                     // running it now.
                     Invoke("Deactivate", 0);
                 }
-                if (hit.transform.tag == "Rocket")
+                if (hit.transform.tag == "Rocket" && SceneManager.GetActiveScene().buildIndex != 3)
                 {
                     Debug.Log("Rocket hit");
                     Destroy(hit.collider.gameObject, .05f);
@@ -381,6 +386,12 @@ public class RLauncher : MonoBehaviour
 
         int currentScore = PlayerPrefs.GetInt("CurrentScore");
         int waveNumber = PlayerPrefs.GetInt("WavePoints");
+        // The score this wave ends on, kept for ShowAd and AdCompletedPassed: Update holds cs
+        // while ShowAd is waiting.
+        if (!IsInvoking("ShowAd"))
+        {
+            cs = currentScore;
+        }
 
 
         // Wave thresholds are exact totals: 15, 40, 65, 95, 115 and 150 score for waves 1 to 6. An
@@ -453,7 +464,8 @@ public class RLauncher : MonoBehaviour
     }
 
     /// <summary>
-    /// After an interstitial closes, the wave select panel is refreshed and shown.
+    /// After an interstitial closes, the wave select panel is refreshed and shown, and the wave's
+    /// unlock runs: the ad is used up by now, so ShowAd takes its no-ad branches.
     /// </summary>
     public void AdCompletedPassed(System.Object source, EventArgs args)
     {
@@ -461,6 +473,7 @@ public class RLauncher : MonoBehaviour
         ((GameObject.Find("Canvas").transform.FindChild("SelectWavePanel"))).gameObject.SetActive(true);
         ((GameObject.Find("Canvas").transform.FindChild("SelectWavePanel"))).GetComponent<WaveUnlocking>().Reload();
         ((GameObject.Find("Canvas").transform.FindChild("SelectWavePanel"))).gameObject.SetActive(true);
+        ShowAd();
     }
 
     public void ShowAd()

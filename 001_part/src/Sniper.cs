@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 /// Drives the player's rifle. It fires on key release, resolves hits by raycast, and keeps kill,
@@ -29,21 +30,21 @@ public class Sniper : MonoBehaviour {
     private RaycastHit hit;
     private Ray ray;
     private int hitCountR;
-    private int hitCountG;
+    private Dictionary<GameObject, int> hitCountG = new Dictionary<GameObject, int>();
     private int hitCountS;
     /// <summary>
-    /// Hits toward the two-shot kill in Die. It is one counter for all soldiers, not one per
-    /// soldier.
+    /// Hits toward the two-shot kill in Die, counted for each soldier on its own.
     /// </summary>
-    private int hitCount;
+    private Dictionary<GameObject, int> hitCount = new Dictionary<GameObject, int>();
     /// <summary>
-    /// Hits toward destroying a tank or drone outside the bazooka scene. Five hits are needed.
+    /// Hits toward destroying a tank or drone outside the bazooka scene, counted for each vehicle
+    /// on its own. Five hits are needed.
     /// </summary>
-    private int hitCounter;
+    private Dictionary<GameObject, int> hitCounter = new Dictionary<GameObject, int>();
     /// <summary>
     /// Same five-hit count as hitCounter, used only in build index 3.
     /// </summary>
-    private int hitCountTank;
+    private Dictionary<GameObject, int> hitCountTank = new Dictionary<GameObject, int>();
     private int killCounter;
     public GameObject HUDPanel;
     private bool enemyShot;
@@ -67,8 +68,8 @@ public class Sniper : MonoBehaviour {
     public bool wasZooming;
     public Camera mCamera;
     /// <summary>
-    /// Score and wave points copied from PlayerPrefs every frame. AdCompletedPassed and ShowAd
-    /// compare these copies, not fresh reads.
+    /// Score and wave points copied from PlayerPrefs every frame; the score is held while ShowAd
+    /// is waiting. AdCompletedPassed and ShowAd compare these copies, not fresh reads.
     /// </summary>
     int cs;
     int wv;
@@ -113,7 +114,12 @@ public class Sniper : MonoBehaviour {
         }
         Debug.Log("Unlocked : " + PlayerPrefs.GetInt("UnlockedLevelIndex"));
 
-        cs = PlayerPrefs.GetInt("CurrentScore");
+        // Held at the wave's total while ShowAd is waiting, so a later kill does not keep it from
+        // unlocking the next wave.
+        if (!IsInvoking("ShowAd"))
+        {
+            cs = PlayerPrefs.GetInt("CurrentScore");
+        }
         wv = PlayerPrefs.GetInt("WavePoints");
 
         // Fires on key release, so holding the key does not repeat shots.
@@ -220,9 +226,10 @@ public class Sniper : MonoBehaviour {
                 
 
 
-                // A head hit kills at once. The head collider is a child of the soldier, so
-                // movement and firing scripts are found with GetComponentInParent.
-                if (hit.collider.tag == "Head")
+                // A head hit kills at once, while the soldier's body collider is still on. The head
+                // collider is a child of the soldier, so movement and firing scripts are found with
+                // GetComponentInParent.
+                if (hit.collider.tag == "Head" && hit.collider.gameObject.GetComponentInParent<iMove>().GetComponent<BoxCollider>().enabled)
                 {
                     Instantiate(impact, hit.point, Quaternion.identity);
                     PlayerPrefs.SetInt("KillCounter", PlayerPrefs.GetInt("KillCounter") + 1);
@@ -230,33 +237,34 @@ public class Sniper : MonoBehaviour {
                     PlayerPrefs.SetInt("EnemiesKilled", PlayerPrefs.GetInt("EnemiesKilled") + 1);
                     hit.collider.gameObject.GetComponentInParent<iMove>().Stop(); //Stopping enemy or soldier
                     hit.collider.gameObject.GetComponentInParent<Test>().enabled = false;  //used to disable gun fire from enemy
-                    // Resets the two-shot body counter so a previous body hit does not carry into
-                    // the next enemy.
-                    hitCountG = 0;
+                    // The body's colliders go off as on a body kill, so the dead soldier takes no
+                    // more hits.
+                    hit.collider.gameObject.GetComponentInParent<iMove>().GetComponent<BoxCollider>().enabled = false;
+                    hit.collider.gameObject.GetComponentInParent<iMove>().GetComponent<SphereCollider>().enabled = false;
+                    // Clears this soldier's body hits, so none carries over when it comes back.
+                    hitCountG.Remove(hit.collider.gameObject.GetComponentInParent<iMove>().gameObject);
                     // The reward is added after a one-second delay in ScoreWait, not on this
                     // frame.
                     StartCoroutine("ScoreWait");     //Check in which wave Reward has to be set
                 }
-                // This block runs in every scene. In build index 3 a tank hit is also counted by
-                // the hitCountTank block below, so both counters advance on the same shot.
-                if (hit.transform.tag == "Tank" || hit.transform.tag == "Drone")
+                // Build index 3 counts tank hits in the hitCountTank block below instead.
+                if ((hit.transform.tag == "Tank" || hit.transform.tag == "Drone") && UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != 3)
                 {
                     Debug.Log("Tank has been hit");
-                    hitCounter++;
-                    if (hitCounter >= 5)
+                    if (GameStatus.AddHit(hitCounter, hit.collider.gameObject) >= 5)
                     {
                         GameObject fire = Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity) as GameObject;
                         Destroy(fire, 5.0f);
                         // With a zero delay, Deactivate still runs on a later frame. It then reads
                         // hit as stored by the latest shot.
                         Invoke("Deactivate", 0.0f);
-                        hitCounter = 0;
+                        hitCounter.Remove(hit.collider.gameObject);
                     }
                 }
 
 
               
-                if (hit.transform.tag == "Rocket") {
+                if (hit.transform.tag == "Rocket" && UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != 3) {
                     Debug.Log("Rocket hit");
                     Destroy (hit.collider.gameObject, 0.05f);
                     Instantiate (Resources.Load<GameObject> ("Prefab/Explosion"), hit.point, Quaternion.identity);
@@ -271,10 +279,9 @@ public class Sniper : MonoBehaviour {
                     if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex == 2)
                     {
                         Instantiate(impact, hit.point, Quaternion.identity);
-                        hitCountG++;
-                        // Two body hits are needed. A first hit makes the enemy stop and return
-                        // fire instead.
-                        if (hitCountG >= 2)//Check hit countgenerator, Shooting enemy twice will kill the enemy
+                        // Two body hits on the same enemy are needed. A first hit makes the enemy
+                        // stop and return fire instead.
+                        if (GameStatus.AddHit(hitCountG, hit.collider.gameObject) >= 2)//Check hit countgenerator, Shooting enemy twice will kill the enemy
                         {
                             PlayerPrefs.SetInt("KillCounter", PlayerPrefs.GetInt("KillCounter") + 1);
                             Death();// Check death condition
@@ -287,7 +294,7 @@ public class Sniper : MonoBehaviour {
                             hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                             hit.collider.gameObject.GetComponent<Test>().enabled = false;//Check for Fire script
 
-                            hitCountG=0;// Counter of hits
+                            hitCountG.Remove(hit.collider.gameObject);// Counter of hits
                             StartCoroutine("ScoreWait");//Set Reward according the wave system
                         }
                         else
@@ -330,15 +337,13 @@ public class Sniper : MonoBehaviour {
                     if (hit.transform.tag == "Tank" || hit.transform.tag == "Drone")
                     {
                         Debug.Log("Tank has been hit");
-                        hitCountTank++;
-                        
-                        if (hitCountTank >= 5)
+                        if (GameStatus.AddHit(hitCountTank, hit.collider.gameObject) >= 5)
                         {
                             hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                             GameObject fire = Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity) as GameObject;
                             Destroy(fire, 5.0f);
                             Invoke("Deactivate", 0.0f);
-                            hitCountTank = 0;
+                            hitCountTank.Remove(hit.collider.gameObject);
 
                             GameStatus.Killed++;
                             // At 20 and at 31 kills the generator flag is set again, so each
@@ -392,9 +397,8 @@ public class Sniper : MonoBehaviour {
     public void Die()
     {
         Instantiate(impact, hit.point, Quaternion.identity);
-        // Two hits on soldiers kill. The count is reset only after a kill.
-        hitCount++;
-        if (hitCount >= 2)//If enemy kileed by bazook
+        // Two hits on the same soldier kill. The count is reset only after a kill.
+        if (GameStatus.AddHit(hitCount, hit.collider.gameObject) >= 2)//If enemy kileed by bazook
         {
             PlayerPrefs.SetInt("KillCounter", PlayerPrefs.GetInt("KillCounter") + 1);
             // Killed rises only for a soldier still alive, so a corpse hit twice more does not
@@ -455,7 +459,7 @@ public class Sniper : MonoBehaviour {
             // Cleared after the reward check above. Moving it earlier would stop the points from
             // being paid.
             hit.collider.gameObject.GetComponent<Soldier>().isAlive = false;
-            hitCount = 0;
+            hitCount.Remove(hit.collider.gameObject);
         }
         else
         {
@@ -535,6 +539,12 @@ public class Sniper : MonoBehaviour {
         GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
         int currentScore = PlayerPrefs.GetInt("CurrentScore");
         int waveNumber = PlayerPrefs.GetInt("WavePoints");
+        // The score this wave ends on, kept for ShowAd and AdCompletedPassed: Update holds cs
+        // while ShowAd is waiting.
+        if (!IsInvoking("ShowAd"))
+        {
+            cs = currentScore;
+        }
 
         // The checks use equality, so a score that passes a threshold without landing on it never
         // ends that wave.

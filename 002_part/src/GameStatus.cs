@@ -157,6 +157,17 @@ public class GameStatus
 		history.Clear();
 	}
 
+	/// <summary>
+	/// One more hit on target, counted in hits for that target alone; returns its hits so far.
+	/// </summary>
+	public static int AddHit(Dictionary<GameObject, int> hits, GameObject target)
+	{
+		int count;
+		hits.TryGetValue(target, out count);
+		hits[target] = count + 1;
+		return count + 1;
+	}
+
 	public static void UpdateSensitivity(float value)
 	{
 		FPSController controller = GameObject.FindWithTag("Player").GetComponent<FPSController>();
