@@ -54,6 +54,10 @@ public class PartsTests
 		Assert.Equal(new[] { "18:30", "$ 0", "$ 20" }, Host.GuiLabels);
 		Tap(1150, 200);
 		Assert.Equal(1, Count("Bullet(Clone)"));
+		// The fire button held while another finger touches elsewhere.
+		Host.Touch(1150, 200);
+		Tap(300, 500);
+		Assert.Equal(2, Count("Bullet(Clone)"));
 		Tap(150, 120);
 		Assert.Equal(20f, FpsCamera.fieldOfView);
 		Assert.True(GameObject.Find("Canvas/Scope").activeSelf);
@@ -68,6 +72,9 @@ public class PartsTests
 		Scene(Hud, "WavePoints", 1);
 		Host.Run(100.5f);
 		Assert.Contains("17:00", Host.GuiLabels);
+		PlayerPrefs.SetInt("CurrentScore", 10);
+		Host.Run(10f);
+		Assert.Contains("16:50", Host.GuiLabels);
 		PlayerPrefs.SetInt("CurrentScore", 15);
 		PlayerPrefs.SetInt("BonusScore", 20);
 		Host.Run(0.5f);
@@ -188,6 +195,15 @@ public class PartsTests
 		Assert.True(SniperScript.Zooming);
 		Fire();
 		Assert.True(Dying(second));
+		// A later reload without the scope leaves it off.
+		sniper.Zoomin();
+		Host.Run(1.1f);
+		Fire();
+		Host.Run(1.1f);
+		Fire();
+		Host.Run(2.6f);
+		Assert.Equal(4, SniperScript.sniperBullets);
+		Assert.False(SniperScript.Zooming);
 	}
 
 	[Fact]

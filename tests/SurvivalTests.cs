@@ -182,6 +182,22 @@ public class SurvivalTests
 		Assert.All(soldiers, s => Assert.False(s.GetComponent<Soldier>().isAlive));
 	}
 
+	// The first two soldiers downed by rockets and gone, the barrel kills the lone soldier near it.
+	[Fact]
+	public void TheBarrelKillsALoneSoldierNearIt()
+	{
+		Start();
+		Play.Do("click WeaponSwapButton\nclick WeaponSwapButton");
+		Shoot(Soldier());
+		Shoot(Soldier());
+		GameObject barrel = GameObject.Find("Barrel");
+		for (int i = 0; i < 6000 && barrel.GetComponent<CapsuleCollider>().enabled; i++)
+		{
+			Host.Frame();
+		}
+		Assert.False(Assert.Single(GameStatus.InfinityEnemies).GetComponent<Soldier>().isAlive);
+	}
+
 	// At zero health the died text, then the game over panel; its buttons come 4 s later. Restart
 	// banks the coins and starts a fresh run; menu loads the main menu.
 	[Fact]
@@ -195,7 +211,8 @@ public class SurvivalTests
 		Assert.DoesNotContain("restart", over);
 		Assert.Contains("restart", Play.Do("wait 4\nshow"));
 		int coins = PlayerPrefs.GetInt("CurrentScore"), points = Points;
-		Play.Do("click restart\nwait 1.5");
+		// The restarted run is checked before its first soldier can set the barrel off.
+		Play.Do("click restart\nwait 1.2");
 		Assert.Equal(coins, PlayerPrefs.GetInt("Coin"));
 		Assert.Equal(points, PlayerPrefs.GetInt("Score"));
 		Assert.Equal(1f, Health.fillAmount);

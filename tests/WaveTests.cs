@@ -171,6 +171,18 @@ public class WaveTests
 		Assert.NotEqual(tank, GameObject.Find("TankPivot").transform.position);
 	}
 
+	// The wave complete panel's wave 4 button keeps that panel up over a paused game.
+	[Fact]
+	public void TheCompletePanelsWave4ButtonPausesTheGameBehindIt()
+	{
+		Play.Start(2, "WavePoints", 1);
+		Do("wait 0.5");
+		HeadShots("WavePoint1", 3);
+		GameObject.Find("Canvas/WaveCompletePanel").GetComponent<WaveCompletePanel>().Wave4();
+		Assert.True(Shown("Canvas/WaveCompletePanel"));
+		Assert.Equal(0f, Time.timeScale);
+	}
+
 	// Job 12.
 	[Fact]
 	public void FinishingWaveSixShowsTheCompletedPanelWithTheRunsCoinsAndPoints()

@@ -28,7 +28,7 @@ public class Explodable : MonoBehaviour
 			GetComponent <CapsuleCollider>().enabled = false;				//disables collider
 			Destroy (gameObject,4f);
 			// Kill soldiers close by
-			if(GameStatus.InfinityEnemies.Count > 1)
+			if(GameStatus.InfinityEnemies.Count > 0)
 			{
 				for(int i=0;i<GameStatus.InfinityEnemies.Count;i++)
 				{

@@ -165,13 +165,14 @@ public class GameGUI : MonoBehaviour {
         }
 
 
-		// istexFire ends up reflecting only the last touch, so the fire button counts as held only
-		// while that touch is inside rectFire.
+		// The first touch inside rectFire ends the loop, so the fire button counts as held while any
+		// touch is inside it.
 		if (Input.touchCount > 0) {
 			for (int i=0; i< Input.touchCount; i++) {
 				Touch touch = Input.GetTouch(i);
 				if (rectFire.Contains(touch.position)) {
 					istexFire = true;
+					break;
 				} else {
 					istexFire = false;
 
@@ -196,9 +197,9 @@ public class GameGUI : MonoBehaviour {
 		GUI.Label (new Rect(Screen.width * 0.035f, Screen.height * 0.025f, Screen.width * 0.08f, Screen.height * 0.05f), "$ " + PlayerPrefs.GetInt("CurrentScore"), guiSkin.customStyles[1]);
 		GUI.Label (new Rect(Screen.width * 0.035f, Screen.height * 0.1f, Screen.width * 0.08f, Screen.height * 0.05f), "$ " + PlayerPrefs.GetInt("BonusScore"), guiSkin.customStyles[2]);
         // Pause Box
-        if (GUI.Button (new Rect(Screen.width * 0.875f, Screen.height * 0.02f, Screen.width * 0.07f, Screen.height * 0.1f), string.Empty,  guiSkin.customStyles[15])) {
+        if (GUI.Button (new Rect(Screen.width * 0.875f, Screen.height * 0.02f, Screen.width * 0.07f, Screen.height * 0.1f), string.Empty,  guiSkin.customStyles[15]) && !isPause) {
 			// The pause button is drawn even while paused or after game over. PauseStrt marks when
-			// the clock stopped.
+			// the clock stopped; a tap while paused leaves it.
 			isPause = true;
 			PauseStrt = Time.time;
 		}
@@ -294,7 +295,7 @@ public class GameGUI : MonoBehaviour {
             }
         }
         // Calculating the Time
-        if (PlayerPrefs.GetInt("CurrentScore") < 10 && PlayerPrefs.GetInt("WavePoints") == 1) //First Wave
+        if (PlayerPrefs.GetInt("CurrentScore") < 15 && PlayerPrefs.GetInt("WavePoints") == 1) //First Wave
 		{
 			guiTime = Time.time - startTime;
 		} else if (PlayerPrefs.GetInt("CurrentScore") > 9 && PlayerPrefs.GetInt("WavePoints") > 1){    // Rest of the Waves

@@ -56,8 +56,8 @@ public class Gamecenter : MonoBehaviour
 		// This is done by call in button click
 		if (show_leaderboard && Prime31.PlayGameServices.isSignedIn()) 
 		{
-			// A higher local score is submitted first and the leaderboard opens from the success
-			// callback; otherwise the leaderboard opens directly.
+			// A higher local score is submitted first and the leaderboard opens from the success or
+			// failure callback; otherwise the leaderboard opens directly.
 			if(PlayerPrefs.GetInt("Score") > PlayerPrefs.GetInt("leader_score"))
 			{
 				Prime31.PlayGameServices.submitScore ("YOUR_LEADERBOARD_ID", PlayerPrefs.GetInt("Score"), string.Empty);
@@ -86,6 +86,7 @@ public class Gamecenter : MonoBehaviour
 	void submitScoreFailedEvent( string leaderboardId, string error )
 	{
 		Debug.Log( "score submission failed " );
+		Prime31.PlayGameServices.showLeaderboards ();		//show leaderboard
 	}
 
 

@@ -241,7 +241,7 @@ public class Hit_Body : AS_BulletHiter
 			
 		}
 		else if (hit.collider.name=="Marine_Troop_gun" || hit.collider.name=="Marine_Troop_rifle" ||
-			hit.collider.name=="Marine_Troop_sniper")
+			hit.collider.name=="Marine_Troop_sniper" || hit.collider.name=="TankPivot")
 		{
 			
 			// Counts body hits: 1 means turn and fire back, 2 means death, after which it is reset

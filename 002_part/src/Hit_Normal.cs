@@ -13,14 +13,14 @@ public class Hit_Normal : AS_BulletHiter
 
 	/// <summary>
 	/// Sound and base hit handling run for every bullet. Only rockets go on to spawn an explosion
-	/// at the hit point.
+	/// at the hit point, a drum's from its own branch below.
 	/// </summary>
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
 		AddAudio(hit.point);
 		base.OnHit (hit, bullet);
 
-		if (bullet.tag == "BazookaRocket") {
+		if (bullet.tag == "BazookaRocket" && transform.tag != "Drum") {
 			
 				GameObject Go=(GameObject) Instantiate (Explosion, hit.point, Quaternion.identity);
 			if (hit.transform.tag == "Soldier") {

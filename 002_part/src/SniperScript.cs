@@ -150,8 +150,9 @@ public class SniperScript : MonoBehaviour
     public void Fire()
     {
         // Example: with fireRate 1 and a shot at time 10, the next shot is allowed only after time
-        // 11. A shot is also spent while a reload animation blocks SniperShoot.
-        if (Time.time > nextFire && SniperScript.sniperBullets>0)
+        // 11. A shot is also spent while a reload animation blocks SniperShoot. None is fired while
+        // a head shot bullet is in flight, as it would overwrite that bullet's hit.
+        if (Time.time > nextFire && SniperScript.sniperBullets>0 && !checkDistance)
         {
             nextFire = Time.time + fireRate;
             SniperScript.sniperBullets--;
@@ -222,6 +223,7 @@ public class SniperScript : MonoBehaviour
         if(wasZooming)
         {
             SniperScript.Zooming = true;
+            SniperScript.wasZooming = false;
         }
     }
 

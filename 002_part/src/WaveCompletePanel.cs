@@ -142,11 +142,12 @@ public class WaveCompletePanel : MonoBehaviour {
 
 		PlayerPrefs.Save();
 
-		// Only wave 4 heals the player, moves them on and shows the wave-complete panel.
+		// Only wave 4 heals the player, moves them on and shows the wave-complete panel, which
+		// pauses the game.
 		ResetPlayer();
 		Player.GetComponent<PlayerPosition>().NextPosition();
-		WavePassed();
 		Time.timeScale = 1;
+		WavePassed();
 	}
 	public void Wave5(){
 		
