@@ -138,11 +138,11 @@ public class Drone : MonoBehaviour {
             {
                 GameStatus.Killed += 1;
                 // At 20 and at 31 kills the generator flag is raised.
-                if (GameStatus.Killed == 20)
+                if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)
                 {
                     EnemyGenerator.onceCalled = true;
                 }
-                if (GameStatus.Killed == 31)
+                if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)
                 {
                     EnemyGenerator.onceCalled = true;
                 }
@@ -150,14 +150,14 @@ public class Drone : MonoBehaviour {
 
                 // Every 8th kill gives ammo; every 12th kill spawns a health pack if health is
                 // below 90 percent.
-                if (GameStatus.Killed % 8 == 0)
+                if (GameStatus.Killed % Constant.PER_KILL == 0)
                 {
                     Variable.AddMachineGunAmmo(20);
                     Variable.AddBazookAmmo(3);
                     GameStatus.GetChild("HudPanel", "BulletTextHolder").transform.FindChild("Text").GetComponent<UnityEngine.UI.Text>().text = Variable.GetCurrentAmmo();
                 }
 
-                if (GameStatus.Killed % 12 == 0)
+                if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)
                 {
                     if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount < 0.9f)
                     {

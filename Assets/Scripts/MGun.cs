@@ -312,17 +312,17 @@ public class MGun : MonoBehaviour
                             // Killed reaching exactly 20 or 31 sets EnemyGenerator.onceCalled.
                             // These are equality checks, so skipping past a value never triggers
                             // it.
-                            if (GameStatus.Killed == 20)
+                            if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)
                             {
                                 EnemyGenerator.onceCalled = true;
                             }
-                            if (GameStatus.Killed == 31)
+                            if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)
                             {
                                 EnemyGenerator.onceCalled = true;
                             }
                             // Every 8th kill refills ammo. For example, 90 bullets becomes 110,
                             // which is capped to 100. At exactly 100 nothing is added.
-                            if (GameStatus.Killed % 8 == 0)
+                            if (GameStatus.Killed % Constant.PER_KILL == 0)
                             {
                                 Variable.AddMachineGunAmmo(20);
                                 Variable.AddBazookAmmo(3);
@@ -350,7 +350,7 @@ public class MGun : MonoBehaviour
                             }
                             // Every 12th kill may spawn a pack, but only while health is below
                             // 0.9. Kill 24 triggers both the ammo refill and the pack.
-                            if (GameStatus.Killed % 12 == 0 && GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<Image>().fillAmount < 0.9f)
+                            if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0 && GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<Image>().fillAmount < 0.9f)
                             {
                                 // Random.Range(int, int) excludes the upper bound, so this picks
                                 // Position1 through Position6 under HealthPositions.
@@ -391,11 +391,11 @@ public class MGun : MonoBehaviour
                 sold.isAlive = false;
                 GameStatus.Killed++;
             }
-            if (GameStatus.Killed == 20)
+            if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)
             {
                 EnemyGenerator.onceCalled = true;
             }
-            if (GameStatus.Killed == 31)
+            if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)
             {
                 EnemyGenerator.onceCalled = true;
             }
@@ -420,7 +420,7 @@ public class MGun : MonoBehaviour
                 PlayerPrefs.Save();
             }
             GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
-            if (GameStatus.Killed % 8 == 0)
+            if (GameStatus.Killed % Constant.PER_KILL == 0)
             {
                 Variable.AddMachineGunAmmo(20);
                 Variable.AddBazookAmmo(3);
@@ -450,9 +450,9 @@ public class MGun : MonoBehaviour
             }
             // This is the same 12-kill health pack rule as the tank branch, with the health check
             // made inside.
-            if (GameStatus.Killed % 12 == 0)
+            if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)
             {
-                Debug.Log(GameStatus.Killed + " Health Pack Constant " + 12);
+                Debug.Log(GameStatus.Killed + " Health Pack Constant " + Constant.PER_KILL_HEALTH);
                 if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<Image>().fillAmount < 0.9f)
                 {
                     Instantiate(Resources.Load<GameObject>("Prefab/HealthPack"), GameObject.Find("HealthPositions").transform.FindChild("Position" + UnityEngine.Random.Range(1, 7)).position, Quaternion.identity);

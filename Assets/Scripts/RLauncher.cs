@@ -223,18 +223,18 @@ public class RLauncher : MonoBehaviour
                         GameStatus.Killed++;
                         // At kill counts 20 and 31 the generator flag is set, which changes enemy
                         // spawning.
-                        if (GameStatus.Killed == 20)
+                        if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)
                         {
                             EnemyGenerator.onceCalled = true;
                         }
-                        if (GameStatus.Killed == 31)
+                        if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)
                         {
                             EnemyGenerator.onceCalled = true;
                         }
 
                         // Every 8th kill refills ammo: rockets +3 up to 15, machine gun +20 up to
                         // 100. E.g. 14 rockets becomes 15, not 17.
-                        if (GameStatus.Killed % 8 == 0)
+                        if (GameStatus.Killed % Constant.PER_KILL == 0)
                         {
 
                             Variable.AddMachineGunAmmo(20);
@@ -262,7 +262,7 @@ public class RLauncher : MonoBehaviour
                         // Every 12th kill spawns a health pack at a random spot, Position1 to
                         // Position6, since Random.Range with ints excludes the upper bound 7. Kill
                         // 24 also meets the 8-kill rule.
-                        if (GameStatus.Killed % 12 == 0)
+                        if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)
                         {
                             if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<Image>().fillAmount < 0.9f)
                             {
@@ -306,11 +306,11 @@ public class RLauncher : MonoBehaviour
             sold.isAlive = false;
             GameStatus.Killed++;
         }
-        if (GameStatus.Killed == 20)
+        if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)
         {
             EnemyGenerator.onceCalled = true;
         }
-        if (GameStatus.Killed == 31)
+        if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)
         {
             EnemyGenerator.onceCalled = true;
         }
@@ -330,7 +330,7 @@ public class RLauncher : MonoBehaviour
             PlayerPrefs.Save();
         }
         ((GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder")).transform.FindChild("ScoreText")).GetComponent<Text>().text = (PlayerPrefs.GetInt("CurrentPoints")).ToString();
-        if (GameStatus.Killed % 8 == 0)
+        if (GameStatus.Killed % Constant.PER_KILL == 0)
         {
             Variable.AddMachineGunAmmo(20);
             Variable.AddBazookAmmo(3);
@@ -353,9 +353,9 @@ public class RLauncher : MonoBehaviour
             }
             GameStatus.GetChild("HudPanel", "BulletTextHolder").transform.FindChild("Text").GetComponent<Text>().text = Variable.GetCurrentAmmo();
         }
-        if (GameStatus.Killed % 12 == 0)
+        if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)
         {
-            Debug.Log(GameStatus.Killed + " Health Pack Constant " + 12);
+            Debug.Log(GameStatus.Killed + " Health Pack Constant " + Constant.PER_KILL_HEALTH);
             if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<Image>().fillAmount < 0.9f)
             {
                 Instantiate(Resources.Load<GameObject>("Prefab/HealthPack"), GameObject.Find("HealthPositions").transform.FindChild("Position" + UnityEngine.Random.Range(1, 7)).position, Quaternion.identity);

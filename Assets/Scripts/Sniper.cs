@@ -348,18 +348,18 @@ public class Sniper : MonoBehaviour {
                             GameStatus.Killed++;
                             // At 20 and at 31 kills the generator flag is set again, so each
                             // threshold fires only on the exact count.
-                            if (GameStatus.Killed == 20)//Check for enemy generator
+                            if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)//Check for enemy generator
                             {
                                 EnemyGenerator.onceCalled = true;
                             }
-                            if (GameStatus.Killed == 31)//Check for drone generator
+                            if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)//Check for drone generator
                             {
                                 EnemyGenerator.onceCalled = true;
                             }
 
                             // Every eighth kill (8, 16, 24 and so on) grants 20 machine-gun and 3
                             // bazooka rounds.
-                            if (GameStatus.Killed % 8 == 0)//Check for ammo shower
+                            if (GameStatus.Killed % Constant.PER_KILL == 0)//Check for ammo shower
                             {
                                 Variable.AddMachineGunAmmo(20);
                                 Variable.AddBazookAmmo(3);
@@ -367,7 +367,7 @@ public class Sniper : MonoBehaviour {
                             }
                             // Every twelfth kill spawns a pack if health is below 0.9. At 24 kills
                             // both this and the ammo shower fire.
-                            if (GameStatus.Killed % 12 == 0)//Check for health pack shower
+                            if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)//Check for health pack shower
                             {
                                 if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount < 0.9f)
                                 {
@@ -411,11 +411,11 @@ public class Sniper : MonoBehaviour {
             }
             // These thresholds are checked even when Killed did not change, so re-killing a corpse
             // at 20 or 31 sets the flag again.
-            if (GameStatus.Killed == 20)//Call Drone Generator
+            if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)//Call Drone Generator
             {
                 EnemyGenerator.onceCalled = true;
             }
-            if (GameStatus.Killed == 31)//Call Tank Generator
+            if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)//Call Tank Generator
             {
                 EnemyGenerator.onceCalled = true;
             }
@@ -437,7 +437,7 @@ public class Sniper : MonoBehaviour {
             }
             GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
             //Set ammo
-            if (GameStatus.Killed % 8 == 0)
+            if (GameStatus.Killed % Constant.PER_KILL == 0)
             {
                 Variable.AddMachineGunAmmo(20);
                 Variable.AddBazookAmmo(3);
@@ -447,9 +447,9 @@ public class Sniper : MonoBehaviour {
 
             }
             //set Health pack
-            if (GameStatus.Killed % 12 == 0)
+            if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)
             {
-                Debug.Log(GameStatus.Killed + " Health Pack Constant " + 12);
+                Debug.Log(GameStatus.Killed + " Health Pack Constant " + Constant.PER_KILL_HEALTH);
                 if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount < 0.9f)
                 {
                     Instantiate(Resources.Load<GameObject>("Prefab/HealthPack"),

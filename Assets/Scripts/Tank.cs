@@ -120,17 +120,17 @@ public class Tank : MonoBehaviour
             if (GameStatus.InfinityMode)
             {
                 GameStatus.Killed++;
-                if (GameStatus.Killed == 20)
+                if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)
                 {
                     EnemyGenerator.onceCalled = true;
                 }
-                if (GameStatus.Killed == 31)
+                if (GameStatus.Killed == Constant.DRONE_DISPLAY_KILL)
                 {
                     EnemyGenerator.onceCalled = true;
                 }
                 // Every 8th kill (8, 16, 24...) grants 20 machine gun and 3 bazooka rounds, then
                 // refreshes the ammo text.
-                if (GameStatus.Killed % 8 == 0)
+                if (GameStatus.Killed % Constant.PER_KILL == 0)
                 {
                     Variable.AddMachineGunAmmo(20);
                     Variable.AddBazookAmmo(3);
@@ -138,7 +138,7 @@ public class Tank : MonoBehaviour
                 }
                 // Every 12th kill spawns a health pack, but only while the health bar is below
                 // 90%.
-                if (GameStatus.Killed % 12 == 0)
+                if (GameStatus.Killed % Constant.PER_KILL_HEALTH == 0)
                 {
                     if (GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("HealthBar").GetComponent<Image>().fillAmount < 0.9f)
                     {
