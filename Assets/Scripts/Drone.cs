@@ -10,8 +10,8 @@ public class Drone : MonoBehaviour {
 	Vector3 InitPosition = new Vector3(370.9818f,46.32749f,19.6437f);
     Vector3 InitRotation = new Vector3(0, 270, 0);
     
-    float[] z = new float[4] { 229, -229,710,-710 };
-    float[] iZ = new float[4] { -5, -150,  -116 , -136  };
+    float[] lookAtZ = new float[4] { 229, -229,710,-710 };
+    float[] infinityLookAtZ = new float[4] { -5, -150,  -116 , -136  };
 
     
     
@@ -32,11 +32,11 @@ public class Drone : MonoBehaviour {
     {
         // The drone turns toward one of four random z values at a fixed x and y; infinity mode has
         // its own set.
-        toLookAt = new Vector3(354f, 172f, z[Random.Range(0, 4)]);
+        toLookAt = new Vector3(354f, 172f, lookAtZ[Random.Range(0, 4)]);
 
         if(GameStatus.InfinityMode)
         {
-            toLookAt = new Vector3(354f, 172f, iZ[Random.Range(0, 4)]);
+            toLookAt = new Vector3(354f, 172f, infinityLookAtZ[Random.Range(0, 4)]);
         }
       
     }
@@ -52,7 +52,7 @@ public class Drone : MonoBehaviour {
 
     Vector3 toLookAt;
 
-    GameObject rock;
+    GameObject rocket;
 	// Update is called once per frame
     void Update()
     {        
@@ -65,10 +65,10 @@ public class Drone : MonoBehaviour {
             // One rocket per pass, and only while "CurrentScore" is below 140.
             if (!fired&&PlayerPrefs.GetInt("CurrentScore")<140)
             {
-                rock = Instantiate(Rocket, transform.FindChild("Drone").transform.FindChild("FiringPosition").transform.position,
+                rocket = Instantiate(Rocket, transform.FindChild("Drone").transform.FindChild("FiringPosition").transform.position,
                     transform.FindChild("Drone").transform.FindChild("FiringPosition").transform.rotation) as GameObject;
 
-                rock.transform.LookAt(Player.transform.position);
+                rocket.transform.LookAt(Player.transform.position);
                 fired = true;
                 GenerateLookAtPoint();
             }
@@ -93,14 +93,14 @@ public class Drone : MonoBehaviour {
             Vector3 playerPos = Player.transform.position;
             playerPos.y = 46.32749f;
             transform.LookAt(playerPos);
-            Fire();
+            Rearm();
         }
 
       
 
     }
 	
-	void Fire()
+	void Rearm()
 	{
         fired = false;
 	}
@@ -129,8 +129,8 @@ public class Drone : MonoBehaviour {
         {
             // The collider is turned off first so further hits do not run the death code again.
             GetComponent<BoxCollider>().enabled = false;
-            GameObject flamesInstantiate= Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hitPoint, Quaternion.identity) as GameObject;
-            Destroy(flamesInstantiate,5);
+            GameObject flames= Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hitPoint, Quaternion.identity) as GameObject;
+            Destroy(flames,5);
             Debug.Log("Deactivating drones C#");
             Invoke("Deactivate", 0.0f);
 

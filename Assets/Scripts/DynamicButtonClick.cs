@@ -13,7 +13,7 @@ public class DynamicButtonClick : MonoBehaviour
 	float time;
 	private float percentage;
 
-	private bool machine = false;
+	private bool isFireHeld = false;
 
 	public SimpleGoogleAdmobScript adManager;
 
@@ -58,7 +58,7 @@ public class DynamicButtonClick : MonoBehaviour
 
 		// Set by OnPointerDown and cleared by OnPointerUp, so holding the button fires the machine
 		// gun every frame.
-		if (machine) 
+		if (isFireHeld) 
 		{
 			if (GameStatus.CurrentGun == "MGN") 
 			{
@@ -521,12 +521,12 @@ public class DynamicButtonClick : MonoBehaviour
 
 	public void OnPointerDown () 
 	{
-		machine = true;
+		isFireHeld = true;
 	}
 
 	public void OnPointerUp () 
 	{
-		machine = false;
+		isFireHeld = false;
 	}
 
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameGUI : MonoBehaviour {
 
 	public Texture2D texFire, texFireFocus, textBG, texScope, pauseBG, GameOverBG, pauselogo, gameover_logo, gamecomplete_logo, health;
-	private bool istexFire;
+	private bool isFireHeld;
     public static bool isGameOver;
     public static bool isPause = false;
     
@@ -21,8 +21,8 @@ public class GameGUI : MonoBehaviour {
 	private float startTime = 0;
 	private float restSeconds;
 	private float roundedRestSeconds;
-	private float temp = 0.0f;
-	private float PauseStrt = 0.0f,PauseEnd = 0.0f;
+	private float waveStartTime = 0.0f;
+	private float pauseStartTime = 0.0f,pausedTime = 0.0f;
     public static int lastWaveRemTime;
 
 	// Use this for initialization
@@ -56,9 +56,9 @@ public class GameGUI : MonoBehaviour {
         isPause = false;
         isGameOver = false;
 		loop = 0;
-		temp = 0.0f;
-		PauseStrt = 0.0f;
-		PauseEnd = 0.0f;
+		waveStartTime = 0.0f;
+		pauseStartTime = 0.0f;
+		pausedTime = 0.0f;
 		countDownSeconds= 1120;
 	}
 
@@ -72,8 +72,8 @@ public class GameGUI : MonoBehaviour {
         {
             // Each wave start restarts the clock at now, drops banked pause time and resets the
             // countdown.
-            temp = Time.time;
-            PauseEnd = 0.0f;
+            waveStartTime = Time.time;
+            pausedTime = 0.0f;
             countDownSeconds = 1120;
             wavePoint2.SetActive(true);
             PlayerPrefs.SetInt("WavePoints", getWavePoints + 1);
@@ -81,8 +81,8 @@ public class GameGUI : MonoBehaviour {
         }
         if (getCurrentScore == 35 && getWavePoints == 2)
         {
-            temp = Time.time;
-            PauseEnd = 0.0f;
+            waveStartTime = Time.time;
+            pausedTime = 0.0f;
             countDownSeconds = 1120;
             wavePoint3.SetActive(true);
             PlayerPrefs.SetInt("WavePoints", getWavePoints + 1);
@@ -90,8 +90,8 @@ public class GameGUI : MonoBehaviour {
         }
         if (getCurrentScore == 60 && getWavePoints == 3)
         {
-            temp = Time.time;
-            PauseEnd = 0.0f;
+            waveStartTime = Time.time;
+            pausedTime = 0.0f;
             countDownSeconds = 1120;
 
             loop = 0;
@@ -102,11 +102,10 @@ public class GameGUI : MonoBehaviour {
                 // null and this throws. SendMessage reaches every script on that GameObject.
                 enemyArrayWave4[loop].GetComponent("Hit_Body").SendMessage("ResetHits");
                 enemyArrayWave4[loop].GetComponent("iMove").SendMessage("StartMove");
-                // This local temp hides the timer field inside the loop.
-                Collider[] temp = enemyArrayWave4[loop].GetComponents<Collider>();
-                foreach (Collider enem in temp)
+                Collider[] colliders = enemyArrayWave4[loop].GetComponents<Collider>();
+                foreach (Collider enemyCollider in colliders)
                 {
-                    enem.enabled = true;
+                    enemyCollider.enabled = true;
                 }
                 loop = loop + 1;
             }
@@ -118,8 +117,8 @@ public class GameGUI : MonoBehaviour {
         }
         if (getCurrentScore == 90 && getWavePoints == 4)
         {
-            temp = Time.time;
-            PauseEnd = 0.0f;
+            waveStartTime = Time.time;
+            pausedTime = 0.0f;
             countDownSeconds = 1120;
             wavePoint5.SetActive(true);
             loop = 0;
@@ -128,10 +127,10 @@ public class GameGUI : MonoBehaviour {
                 enemyArrayWave5[loop].SetActive(true);
                 enemyArrayWave5[loop].GetComponent("Hit_Body").SendMessage("ResetHits");
                 enemyArrayWave5[loop].GetComponent("iMove").SendMessage("StartMove");
-                Collider[] temp = enemyArrayWave5[loop].GetComponents<Collider>();
-                foreach (Collider enem in temp)
+                Collider[] colliders = enemyArrayWave5[loop].GetComponents<Collider>();
+                foreach (Collider enemyCollider in colliders)
                 {
-                    enem.enabled = true;
+                    enemyCollider.enabled = true;
                 }
                 loop = loop + 1;
             }
@@ -142,8 +141,8 @@ public class GameGUI : MonoBehaviour {
         }
         if (getCurrentScore == 110 && getWavePoints == 5)
         {
-            temp = Time.time;
-            PauseEnd = 0.0f;
+            waveStartTime = Time.time;
+            pausedTime = 0.0f;
             countDownSeconds = 1120;
             wavePoint6.SetActive(true);
             loop = 0;
@@ -152,10 +151,10 @@ public class GameGUI : MonoBehaviour {
                 enemyArrayWave6[loop].SetActive(true);
                 enemyArrayWave6[loop].GetComponent("Hit_Body").SendMessage("ResetHits");
                 enemyArrayWave6[loop].GetComponent("iMove").SendMessage("StartMove");
-                Collider[] temp = enemyArrayWave6[loop].GetComponents<Collider>();
-                foreach (Collider enem in temp)
+                Collider[] colliders = enemyArrayWave6[loop].GetComponents<Collider>();
+                foreach (Collider enemyCollider in colliders)
                 {
-                    enem.enabled = true;
+                    enemyCollider.enabled = true;
                 }
                 loop = loop + 1;
             }
@@ -171,15 +170,15 @@ public class GameGUI : MonoBehaviour {
 			for (int i=0; i< Input.touchCount; i++) {
 				Touch touch = Input.GetTouch(i);
 				if (rectFire.Contains(touch.position)) {
-					istexFire = true;
+					isFireHeld = true;
 					break;
 				} else {
-					istexFire = false;
+					isFireHeld = false;
 
 				}			
 			}
 		} else {
-			istexFire = false;
+			isFireHeld = false;
 		}
 
 	}
@@ -198,10 +197,10 @@ public class GameGUI : MonoBehaviour {
 		GUI.Label (new Rect(Screen.width * 0.035f, Screen.height * 0.1f, Screen.width * 0.08f, Screen.height * 0.05f), "$ " + PlayerPrefs.GetInt("BonusScore"), guiSkin.customStyles[2]);
         // Pause Box
         if (GUI.Button (new Rect(Screen.width * 0.875f, Screen.height * 0.02f, Screen.width * 0.07f, Screen.height * 0.1f), string.Empty,  guiSkin.customStyles[15]) && !isPause) {
-			// The pause button is drawn even while paused or after game over. PauseStrt marks when
+			// The pause button is drawn even while paused or after game over. pauseStartTime marks when
 			// the clock stopped; a tap while paused leaves it.
 			isPause = true;
-			PauseStrt = Time.time;
+			pauseStartTime = Time.time;
 		}
 		if (!isPause && !isGameOver) {
             if (GUI.Button (new Rect(Screen.width * 0.05f, Screen.height * 0.75f, Screen.width * 0.15f, Screen.height * 0.15f), texScope, guiSkin.customStyles[0])) {
@@ -231,7 +230,7 @@ public class GameGUI : MonoBehaviour {
                 }
 
 			}
-			if (istexFire) {
+			if (isFireHeld) {
 				GUI.DrawTexture (new Rect(Screen.width - Screen.width * 0.20f, Screen.height * 0.60f, Screen.width * 0.15f, Screen.height * 0.25f), texFireFocus);
 				// OnGUI runs once per GUI event, so Shoot can be called several times in one
 				// frame.
@@ -251,7 +250,7 @@ public class GameGUI : MonoBehaviour {
 				isPause = false;
 				// The paused span is banked and added back to the remaining time. Pausing from 100
 				// s to 130 s adds 30 s.
-				PauseEnd = Time.time - PauseStrt + PauseEnd;
+				pausedTime = Time.time - pauseStartTime + pausedTime;
 			}
 			if (GUI.Button (new Rect(Screen.width * 0.35f, Screen.height * 0.55f, Screen.width * 0.35f, Screen.height * 0.15f), string.Empty, guiSkin.customStyles[8])) {
 				isPause = false;
@@ -299,10 +298,10 @@ public class GameGUI : MonoBehaviour {
 		{
 			guiTime = Time.time - startTime;
 		} else if (PlayerPrefs.GetInt("CurrentScore") > 9 && PlayerPrefs.GetInt("WavePoints") > 1){    // Rest of the Waves
-			guiTime = Time.time - temp; 
+			guiTime = Time.time - waveStartTime; 
 		}
         // Example: 1120 - 300 elapsed + 30 paused = 850, shown as 14:10.
-        restSeconds = (countDownSeconds - guiTime + PauseEnd);
+        restSeconds = (countDownSeconds - guiTime + pausedTime);
 		// Rounding up keeps 0.2 s showing as 00:01 rather than 00:00.
 		roundedRestSeconds = Mathf.CeilToInt (restSeconds);		
 		if (roundedRestSeconds > 0 && !isPause && PlayerStatus.IsPlayerAlive) {

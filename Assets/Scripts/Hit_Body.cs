@@ -37,7 +37,7 @@ public class Hit_Body : AS_BulletHiter
 	/// Static flag set while any return-fire animation plays and cleared after a kill is scored or
 	/// the player is fired on.
 	/// </summary>
-	public static bool check=false;
+	public static bool isFiringBack=false;
 	public GameObject PlayerObj
 	{
 		get
@@ -69,7 +69,7 @@ public class Hit_Body : AS_BulletHiter
 		
 		
 		
-		check=false;
+		isFiringBack=false;
 		gotHits=0;
 		showGameEnd=false;
 
@@ -148,9 +148,9 @@ public class Hit_Body : AS_BulletHiter
 		
 		if(GetComponent<Animation>().IsPlaying("Fire_squat")||GetComponent<Animation>().IsPlaying("Point")||GetComponent<Animation>().IsPlaying("MG_OneHand_shooting_Squat"))		
 		{
-			if(!check)
+			if(!isFiringBack)
 			{
-				check=true;
+				isFiringBack=true;
 			}			
 		}
 	}
@@ -428,7 +428,7 @@ public class Hit_Body : AS_BulletHiter
 		
 		GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("CurrencyTextHolder").transform.FindChild("CurrencyText").GetComponent<Text>().text = PlayerPrefs.GetInt("CurrentScore").ToString();
 		GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
-		check=false;
+		isFiringBack=false;
 		// Disabling the soldier ends it; OnDisable then restores the time scale.
 		gameObject.SetActive(false);
 	}
@@ -503,7 +503,7 @@ public class Hit_Body : AS_BulletHiter
 		
 		if(PlayerStatus.IsPlayerAlive)
 		{
-			check=false;
+			isFiringBack=false;
 			
 			PlayerStatus.CheckDie();
 		}

@@ -58,9 +58,9 @@ public class MGun : MonoBehaviour
     private GameObject Player;
 
     Animation anim;
-    AudioSource audi;
+    AudioSource audioSource;
 
-    Soldier sold;
+    Soldier soldier;
 
     public Text remainingBullets;
     public GameObject waveCompletePanel;
@@ -73,7 +73,7 @@ public class MGun : MonoBehaviour
     /// thresholds; while ShowAd is waiting, cs keeps the score the wave ended on.
     /// </summary>
     int cs;
-    int wv;
+    int wavePoints;
 
 
     // Use this for initialization
@@ -85,9 +85,9 @@ public class MGun : MonoBehaviour
         // adManager must be assigned before Awake runs, because it is dereferenced here. The
         // subscription means a finished ad runs AdCompletedPassed.
         adManager.HideBanner();
-        sold = new Soldier();
+        soldier = new Soldier();
         anim = gameObject.GetComponent<Animation>();
-        audi = gameObject.GetComponent<AudioSource>();
+        audioSource = gameObject.GetComponent<AudioSource>();
       
 
     }
@@ -100,14 +100,14 @@ public class MGun : MonoBehaviour
     void Update()
     {
         // These values are refreshed every frame so the ad and unlock logic reads up-to-date cs
-        // and wv; cs is held while ShowAd is waiting.
+        // and wavePoints; cs is held while ShowAd is waiting.
         remainingBullets.text = bullets.ToString();
 
         if (!IsInvoking("ShowAd"))
         {
             cs = PlayerPrefs.GetInt("CurrentScore");
         }
-        wv = PlayerPrefs.GetInt("WavePoints");
+        wavePoints = PlayerPrefs.GetInt("WavePoints");
 
         if (GameStatus.GetChild("Canvas", "HudPanel").activeSelf)
         {
@@ -158,7 +158,7 @@ public class MGun : MonoBehaviour
         // this ammo check.
         if (bullets > 0)
         {
-            audi.PlayOneShot(fireClip);
+            audioSource.PlayOneShot(fireClip);
             anim.CrossFade("Shoot");
             // A bullet is spent even when the raycast hits nothing.
             bullets--;
@@ -388,7 +388,7 @@ public class MGun : MonoBehaviour
                 Debug.Log(hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_back"));
                 // This only changes the local Soldier created in Awake. The target's own isAlive
                 // is cleared at the end of this method.
-                sold.isAlive = false;
+                soldier.isAlive = false;
                 GameStatus.Killed++;
             }
             if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)

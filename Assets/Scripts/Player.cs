@@ -27,11 +27,11 @@ public class Player : MonoBehaviour
         Explosion = Resources.Load<GameObject>("Prefab/Explosion");
     }
 
-    void OnCollisionEnter(Collision surface)
+    void OnCollisionEnter(Collision collision)
     {
         // Rockets are destroyed on contact even while hiding, but only cost health when not
         // hiding.
-        if (surface.collider.tag.Equals("Rocket"))
+        if (collision.collider.tag.Equals("Rocket"))
         {
             if (!Hiding)
             {
@@ -44,7 +44,7 @@ public class Player : MonoBehaviour
             // Runs after every rocket contact, hidden or not, so a bar already at zero still ends
             // the game.
             PlayerStatus.CheckDie();
-            Destroy(surface.transform.gameObject);
+            Destroy(collision.transform.gameObject);
 
         }
     }
@@ -128,16 +128,16 @@ public class Player : MonoBehaviour
     /// </summary>
     public void SetHudVisibility(bool value)
     {
-        Image[] inners = GameStatus.GetCanvasPanel("HudPanel").GetComponentsInChildren<Image>();
+        Image[] images = GameStatus.GetCanvasPanel("HudPanel").GetComponentsInChildren<Image>();
         RawImage[] raws = GameStatus.GetCanvasPanel("HudPanel").GetComponentsInChildren<RawImage>();
         Text[] texts = GameStatus.GetCanvasPanel("HudPanel").GetComponentsInChildren<Text>();
        
-        if(inners.Length > 0)
+        if(images.Length > 0)
         {
-            for(int i = 0; i < inners.Length; i++)
+            for(int i = 0; i < images.Length; i++)
             {
         
-               inners[i].enabled = value;
+               images[i].enabled = value;
                 
             }
         }

@@ -18,14 +18,14 @@ public class RLauncher : MonoBehaviour
     int hitCountS = 0;
     int hitCount = 0;
     int cs;
-    int wv;
+    int wavePoints;
     public int bullets = 15;
     GameObject Player;
     public GameObject impact;
     Animation anim;
-    AudioSource audi;
+    AudioSource audioSource;
     public AudioClip fireClip;
-    Soldier sold;
+    Soldier soldier;
     public float nextFire;
     public float fireRate;
     public Text remainingBullets;
@@ -38,10 +38,10 @@ public class RLauncher : MonoBehaviour
         // Subscribed in Awake so the handler is in place before any ad can finish.
         adManager.adCompleted += AdCompletedPassed;
         adManager.HideBanner();
-        sold = new Soldier();
+        soldier = new Soldier();
 
         anim = this.gameObject.GetComponent<Animation>();
-        audi = this.gameObject.GetComponent<AudioSource>();
+        audioSource = this.gameObject.GetComponent<AudioSource>();
        
     }
     // Use this for initialization
@@ -63,7 +63,7 @@ public class RLauncher : MonoBehaviour
             {
                 cs = PlayerPrefs.GetInt("CurrentScore");
             }
-            wv = PlayerPrefs.GetInt("WavePoints");
+            wavePoints = PlayerPrefs.GetInt("WavePoints");
    
 
         if (GameStatus.GetChild("Canvas","HudPanel").activeSelf)
@@ -111,7 +111,7 @@ public class RLauncher : MonoBehaviour
 
         if (bullets > 0)
         {
-            audi.PlayOneShot(fireClip);
+            audioSource.PlayOneShot(fireClip);
             anim.CrossFade("Shoot");
             bullets--;
 
@@ -124,8 +124,8 @@ public class RLauncher : MonoBehaviour
                 {
 
                
-                    GameObject large = Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity) as GameObject;
-                    Destroy(large, 5);
+                    GameObject flames = Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity) as GameObject;
+                    Destroy(flames, 5);
                     // Invoke with a zero delay defers Deactivate to a later frame instead of
                     // running it now.
                     Invoke("Deactivate", 0);
@@ -217,8 +217,8 @@ public class RLauncher : MonoBehaviour
                         hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
 
                         
-                        GameObject large = Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity) as GameObject;
-                        Destroy(large, 5);
+                        GameObject flames = Instantiate(Resources.Load<GameObject>("Prefab/large flames"), hit.point, Quaternion.identity) as GameObject;
+                        Destroy(flames, 5);
                         Invoke("Deactivate", 0);
                         GameStatus.Killed++;
                         // At kill counts 20 and 31 the generator flag is set, which changes enemy
@@ -303,7 +303,7 @@ public class RLauncher : MonoBehaviour
 
             hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
             Debug.Log(hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt"));
-            sold.isAlive = false;
+            soldier.isAlive = false;
             GameStatus.Killed++;
         }
         if (GameStatus.Killed == Constant.WEAPON_DISPLAY_KILL)

@@ -52,11 +52,11 @@ public class Sniper : MonoBehaviour {
     public GameObject bulletPrefab;
     public GameObject FirePos;
     private GameObject Player;
-    private GameObject source;
+    private GameObject bullet;
     private GameObject tempSource;
     private GameObject bulletCam;
-    private AudioSource audi;
-    private Soldier sold;
+    private AudioSource audioSource;
+    private Soldier soldier;
     public UnityEngine.UI.Text remainingBullets;
 
     public SimpleGoogleAdmobScript adManager;
@@ -72,7 +72,7 @@ public class Sniper : MonoBehaviour {
     /// is waiting. AdCompletedPassed and ShowAd compare these copies, not fresh reads.
     /// </summary>
     int cs;
-    int wv;
+    int wavePoints;
     int wave = 1;
     public GameObject waveCompletePanel;
     Animation anim;
@@ -86,10 +86,10 @@ public class Sniper : MonoBehaviour {
         adManager.HideBanner();
          
         headShot = false;
-        sold = new Soldier();
+        soldier = new Soldier();
         anim = gameObject.GetComponent<Animation>();
 
-        audi = gameObject.GetComponent<AudioSource>();
+        audioSource = gameObject.GetComponent<AudioSource>();
     }
 
     /// <summary>
@@ -120,7 +120,7 @@ public class Sniper : MonoBehaviour {
         {
             cs = PlayerPrefs.GetInt("CurrentScore");
         }
-        wv = PlayerPrefs.GetInt("WavePoints");
+        wavePoints = PlayerPrefs.GetInt("WavePoints");
 
         // Fires on key release, so holding the key does not repeat shots.
         if (Input.GetKeyUp(KeyCode.X))
@@ -186,8 +186,8 @@ public class Sniper : MonoBehaviour {
     {
         headShot = false;
         checkDistance = true;
-        source = Instantiate(bulletPrefab, Camera.main.transform.position, Camera.main.transform.rotation) as GameObject;
-        source.transform.LookAt(hit.transform.position);
+        bullet = Instantiate(bulletPrefab, Camera.main.transform.position, Camera.main.transform.rotation) as GameObject;
+        bullet.transform.LookAt(hit.transform.position);
     }
 
     public void SniperFire()
@@ -214,7 +214,7 @@ public class Sniper : MonoBehaviour {
         if (bullets > 0)
         {
             
-            audi.PlayOneShot(fireClip);
+            audioSource.PlayOneShot(fireClip);
             anim.CrossFade("Fire");
             // The recoil camera animation plays only while scoped, when fieldOfView is below 59.
             if (mCamera.fieldOfView < 59.0f)
@@ -406,7 +406,7 @@ public class Sniper : MonoBehaviour {
             if (hit.collider.gameObject.GetComponent<Soldier>().isAlive)//check if soldier alive
             {
                 hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
-                sold.isAlive = false;
+                soldier.isAlive = false;
                 GameStatus.Killed++;
             }
             // These thresholds are checked even when Killed did not change, so re-killing a corpse

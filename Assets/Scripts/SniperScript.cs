@@ -24,8 +24,7 @@ public class SniperScript : MonoBehaviour
     public static bool Zooming;
     public static bool wasZooming;
     public static bool isZooming;
-    GameObject source;
-    GameObject tempSource;
+    GameObject bullet;
     GameObject bulletCam;
     public float nextFire;
     public GameObject FirePos;
@@ -73,7 +72,7 @@ public class SniperScript : MonoBehaviour
        
         
 	}
-    EnemyAI deerScript;
+    EnemyAI enemyAI;
     
 	// Update is called once per frame
 	void Update ()
@@ -118,25 +117,24 @@ public class SniperScript : MonoBehaviour
         if(checkDistance)
         {
             HUDPanel.SetActive(false);
-            tempSource = source;
             // Within 10 units of the hit point time slows to 0.3; within 5 units it returns to 1
             // and the target dies.
-            if(Vector3.Distance(source.transform.position,hit.point)<=10f)
+            if(Vector3.Distance(bullet.transform.position,hit.point)<=10f)
             {
                 Time.timeScale = 0.3f;
             }
-            if (Vector3.Distance(source.transform.position,hit.point) <= 05f)
+            if (Vector3.Distance(bullet.transform.position,hit.point) <= 5f)
             {
                 Time.timeScale = 1f;
                 // The bullet camera is unparented first so it is not hidden along with the bullet,
                 // then destroyed at once.
-                bulletCam = tempSource.transform.FindChild("Camera").gameObject;                
+                bulletCam = bullet.transform.FindChild("Camera").gameObject;                
                 bulletCam.transform.parent = null;                
                 // The target is reached through the raycast stored in hit, so hit must not be
                 // overwritten by another shot before the bullet arrives.
                 hit.transform.SendMessage("DieNow");                
-                tempSource.SetActive(false);
-                Destroy(tempSource, 1f);
+                bullet.SetActive(false);
+                Destroy(bullet, 1f);
                 Destroy(bulletCam);
                 checkDistance = false;
             }
@@ -213,8 +211,8 @@ public class SniperScript : MonoBehaviour
         // Cleared first so Update spawns only one bullet per head shot.
         headShot = false;                   
             checkDistance = true;            
-            source = Instantiate(bulletPrefab, FirePos.transform.position, FirePos.transform.rotation) as GameObject;
-            source.transform.LookAt(hit.point);
+            bullet = Instantiate(bulletPrefab, FirePos.transform.position, FirePos.transform.rotation) as GameObject;
+            bullet.transform.LookAt(hit.point);
     }
     public IEnumerator ReloadDelay()
     {

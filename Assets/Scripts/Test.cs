@@ -25,9 +25,9 @@ public class Test : MonoBehaviour {
     public float fireRate;
     public float accuracy;
 
-    public Soldier sold;
+    public Soldier soldier;
 
-    private Vector3 temp;
+    private Vector3 rayOrigin;
 	public float maxDistance;
 
 	public string deathAnim;
@@ -35,7 +35,7 @@ public class Test : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         
-        sold = new Soldier();
+        soldier = new Soldier();
         
         // we will use FindGameObjectWithTag in wavemode because player gameObject is instantiated
         if (fireRate == 0) fireRate = 3;
@@ -54,8 +54,8 @@ public class Test : MonoBehaviour {
         
         // The ray origin is fixed here, two units above the start position, and does not follow
         // later movement.
-        temp = transform.position;
-        temp.y += 2;
+        rayOrigin = transform.position;
+        rayOrigin.y += 2;
 
 	}
 
@@ -70,7 +70,7 @@ public class Test : MonoBehaviour {
             // Level 2 attacks whenever the player lives; level 3 also needs the soldier alive.
             if( Application.loadedLevel == 2)
                 attack();
-            else if( Application.loadedLevel == 3 && sold.isAlive )
+            else if( Application.loadedLevel == 3 && soldier.isAlive )
                 attack();
         }
         else {
@@ -91,7 +91,7 @@ public class Test : MonoBehaviour {
 
         Debug.DrawRay(new Vector3(transform.position.x, 2, transform.position.z), transform.forward * 500, Color.green);
         RaycastHit hit;
-        if (Physics.Raycast(temp, transform.forward, out hit))
+        if (Physics.Raycast(rayOrigin, transform.forward, out hit))
         {
             Debug.DrawRay(new Vector3(transform.position.x, 2, transform.position.z), transform.forward * 500, Color.green);
             if (hit.collider.tag == "Player" || hit.collider.tag == "MainCamera" || hit.collider.name == "Player")

@@ -129,8 +129,8 @@ public class WaveCompletePanel : MonoBehaviour {
 			enemyArrayWave4[loop].GetComponent("Hit_Body").SendMessage("ResetHits");
 			enemyArrayWave4[loop].GetComponent("iMove").SendMessage("StartMove");
 			enemyArrayWave4[loop].GetComponent<Hit_Body>().Alive();
-			Collider[] Col=enemyArrayWave4[loop].GetComponents<Collider>();
-			foreach(Collider c in Col){
+			Collider[] colliders=enemyArrayWave4[loop].GetComponents<Collider>();
+			foreach(Collider c in colliders){
 				c.enabled=true;
 			}
 			
@@ -173,8 +173,8 @@ public class WaveCompletePanel : MonoBehaviour {
 			enemyArrayWave5[loop].GetComponent("Hit_Body").SendMessage("ResetHits");
 			enemyArrayWave5[loop].GetComponent("iMove").SendMessage("StartMove");
 			enemyArrayWave5[loop].GetComponent<Hit_Body>().Alive();
-			Collider[] Col=enemyArrayWave5[loop].GetComponents<Collider>();
-			foreach(Collider c in Col){
+			Collider[] colliders=enemyArrayWave5[loop].GetComponents<Collider>();
+			foreach(Collider c in colliders){
 				c.enabled=true;
 			}
 			
@@ -211,8 +211,8 @@ public class WaveCompletePanel : MonoBehaviour {
 			enemyArrayWave6[loop].GetComponent("Hit_Body").SendMessage("ResetHits");
 			enemyArrayWave6[loop].GetComponent("iMove").SendMessage("StartMove");
 			enemyArrayWave6[loop].GetComponent<Hit_Body>().Alive();
-			Collider[] Col=enemyArrayWave6[loop].GetComponents<Collider>();
-			foreach(Collider c in Col){
+			Collider[] colliders=enemyArrayWave6[loop].GetComponents<Collider>();
+			foreach(Collider c in colliders){
 				c.enabled=true;
 			}
 			

@@ -202,8 +202,8 @@ public class WaveController : MonoBehaviour {
 
 		// Health refill at wave start: a bar at 0.85 or less gains 0.15, e.g. 0.40 becomes 0.55;
 		// above 0.85 nothing is added, so the bar never goes past 1.0.
-		float progressMeter = GameStatus.GetCanvasPanel ("HudPanel").transform.FindChild ("HealthBar").GetComponent<Image> ().fillAmount;  
-		if (progressMeter <=0.85f) {
+		float healthFill = GameStatus.GetCanvasPanel ("HudPanel").transform.FindChild ("HealthBar").GetComponent<Image> ().fillAmount;  
+		if (healthFill <=0.85f) {
 
 			GameStatus.GetCanvasPanel("HudPanel").transform.FindChild ("HealthBar").GetComponent<Image> ().fillAmount += 0.15f;//replenish health by 15% at the beginning of every wave 
 		}
