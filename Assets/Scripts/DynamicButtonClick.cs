@@ -404,8 +404,7 @@ public class DynamicButtonClick : MonoBehaviour
 			} 	
 			else 
 			{
-				string msg = "NOT ENOUGH COINS";
-				GameStatus.GetChild ("PurchaseMapPanel", "Text").GetComponent <Text>().text = msg;
+				GameStatus.GetChild ("PurchaseMapPanel", "Text").GetComponent <Text>().text = "NOT ENOUGH COINS";
 			}
 		}
 

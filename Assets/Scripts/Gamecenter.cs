@@ -47,7 +47,7 @@ public class Gamecenter : MonoBehaviour
 	{
 		if(show_splash)
 		{	
-			GUI.DrawTexture (new Rect (Screen.width * 0, Screen.height * 0, Screen.width * 1, Screen.height * 1), splash);
+			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), splash);
 		}
 	}
 

@@ -22,10 +22,10 @@ public class Hit_Normal : AS_BulletHiter
 
 		if (bullet.tag == "BazookaRocket" && transform.tag != "Drum") {
 			
-				GameObject Go=(GameObject) Instantiate (Explosion, hit.point, Quaternion.identity);
+				Instantiate (Explosion, hit.point, Quaternion.identity);
 			if (hit.transform.tag == "Soldier") {
 					Debug.Log ("Inside hit normals soldeir hit");
-							GetComponent<Soldier> ().Die (bullet.tag== "BazookaRocket" ? true : false);
+							GetComponent<Soldier> ().Die (bullet.tag== "BazookaRocket");
 
 			}
 		}
@@ -34,7 +34,7 @@ public class Hit_Normal : AS_BulletHiter
 		// removes the drum after 4 s.
 		if (transform.tag == "Drum" && bullet.tag == "BazookaRocket") {
 				
-				GameObject Go=	(GameObject) Instantiate (Explosion, hit.point, Quaternion.identity);
+				Instantiate (Explosion, hit.point, Quaternion.identity);
 				transform.GetComponent<CapsuleCollider> ().enabled = false;
 
 			

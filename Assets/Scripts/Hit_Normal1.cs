@@ -19,13 +19,13 @@ public class Hit_Normal1 : AS_BulletHiter
 		
 		if (hit.transform.tag == "Drone") {	
 		
-			GetComponent<Drone> ().Die(hit.point,bullet.tag== "BazookaRocket" ? true : false);
+			GetComponent<Drone> ().Die(hit.point,bullet.tag== "BazookaRocket");
 			
 		}
 
 		if (hit.transform.tag == "Tank") {
 
-			GetComponent<Tank> ().Die(hit.point, bullet.tag== "BazookaRocket" ? true : false);
+			GetComponent<Tank> ().Die(hit.point, bullet.tag== "BazookaRocket");
 
 		}
 

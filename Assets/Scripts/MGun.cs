@@ -405,8 +405,7 @@ public class MGun : MonoBehaviour
             hit.transform.GetComponent<BoxCollider>().enabled = false;
             hit.transform.GetComponent<Collider>().enabled = false;
 
-            int enemyPoints = PlayerPrefs.GetInt("EnemyKilledInf");
-            PlayerPrefs.SetInt("EnemyKilledInf", enemyPoints + 1);
+            PlayerPrefs.SetInt("EnemyKilledInf", PlayerPrefs.GetInt("EnemyKilledInf") + 1);
 
             hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_back");
             // The object stays for 3 seconds so the death animation can play before removal.

@@ -24,16 +24,14 @@ public class MaterialList  {
     {
         // Resources.Load returns null when no material exists at MATERIAL_PATH + name; callers get
         // that null back unchanged.
-        Material material = Resources.Load<Material>(MATERIAL_PATH + name);
-        return material;
+        return Resources.Load<Material>(MATERIAL_PATH + name);
     }
 
     public static Material GetTerrainMaterialByIndex()
     {
         // The terrain material is picked by the current level name, so one material file per level
         // name must exist under TERRAIN_MATERIAL_PATH.
-        Material material = Resources.Load<Material>(TERRAIN_MATERIAL_PATH + ColorList.GetLevelName());
-        return material;
+        return Resources.Load<Material>(TERRAIN_MATERIAL_PATH + ColorList.GetLevelName());
     }
 
     public static void UpdateTerrainMaterial()

@@ -118,7 +118,7 @@ public class RLauncher : MonoBehaviour
             if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, Mathf.Infinity))
             {
                 // The impact effect spawns at the hit object's origin, not at the exact hit point.
-                GameObject gt = Instantiate(impact, hit.transform.position, Quaternion.identity) as GameObject;
+                Instantiate(impact, hit.transform.position, Quaternion.identity);
                 // Outside scene 3; scene 3 handles tanks and rockets in its own branch below.
                 if ((hit.transform.tag == "Tank" || hit.transform.tag == "Drone") && SceneManager.GetActiveScene().buildIndex != 3)
                 {
@@ -293,7 +293,7 @@ public class RLauncher : MonoBehaviour
     /// </summary>
     public void Die()
     {
-        GameObject gt = Instantiate(impact, hit.point, Quaternion.identity) as GameObject;
+        Instantiate(impact, hit.point, Quaternion.identity);
 
         // Killed only goes up for a living soldier, so a second hit on a dying one doesn't count
         // twice.
@@ -317,9 +317,7 @@ public class RLauncher : MonoBehaviour
         hit.transform.GetComponent<SphereCollider>().enabled = false;
         hit.transform.GetComponent<BoxCollider>().enabled = false;
         hit.transform.GetComponent<Collider>().enabled = false;
-        int g = PlayerPrefs.GetInt("EnemyKilledInf");
-        g += 1;
-        PlayerPrefs.SetInt("EnemyKilledInf", g);
+        PlayerPrefs.SetInt("EnemyKilledInf", PlayerPrefs.GetInt("EnemyKilledInf") + 1);
         hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
         Destroy(hit.collider.gameObject, 3);
 
@@ -377,11 +375,9 @@ public class RLauncher : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
        
-        int scoreCurrent = (PlayerPrefs.GetInt("CurrentScore") + 5);
-        PlayerPrefs.SetInt("CurrentScore", scoreCurrent);
+        PlayerPrefs.SetInt("CurrentScore", PlayerPrefs.GetInt("CurrentScore") + 5);
 
-        int currentPoints = (PlayerPrefs.GetInt("CurrentPoints") + 10);
-        PlayerPrefs.SetInt("CurrentPoints", currentPoints);
+        PlayerPrefs.SetInt("CurrentPoints", PlayerPrefs.GetInt("CurrentPoints") + 10);
         GameStatus.GetCanvasPanel("HudPanel").transform.FindChild("ScoreTextHolder").transform.FindChild("ScoreText").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("CurrentPoints").ToString();
 
         int currentScore = PlayerPrefs.GetInt("CurrentScore");

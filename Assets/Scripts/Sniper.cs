@@ -148,7 +148,7 @@ public class Sniper : MonoBehaviour {
 
 
         //Game finished 
-        if (GameStatus.Finished == true && GameStatus.Finished == true)
+        if (GameStatus.Finished == true)
         {
             Debug.Log("Game status . finished");
             Debug.Log("Inside game status . finished check");
@@ -422,9 +422,7 @@ public class Sniper : MonoBehaviour {
             hit.transform.GetComponent<SphereCollider>().enabled = false;
             hit.transform.GetComponent<BoxCollider>().enabled = false;
             hit.transform.GetComponent<Collider>().enabled = false;
-            int prevKill = PlayerPrefs.GetInt("EnemyKilledInf");
-
-            PlayerPrefs.SetInt("EnemyKilledInf", prevKill + 1);
+            PlayerPrefs.SetInt("EnemyKilledInf", PlayerPrefs.GetInt("EnemyKilledInf") + 1);
             hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
             // The body stays for three seconds so the death animation can play.
             Destroy(hit.collider.gameObject, 3.0f);//Destroy enemy and allot reward
@@ -442,7 +440,7 @@ public class Sniper : MonoBehaviour {
                 Variable.AddMachineGunAmmo(20);
                 Variable.AddBazookAmmo(3);
 
-                GameStatus.GetChild("HudPanel", "BulletTextHolder").transform.FindChild("Text").GetComponent<UnityEngine.UI.Text>().text = (Variable.GetCurrentAmmo());
+                GameStatus.GetChild("HudPanel", "BulletTextHolder").transform.FindChild("Text").GetComponent<UnityEngine.UI.Text>().text = Variable.GetCurrentAmmo();
 
 
             }

@@ -349,7 +349,7 @@ public class WaveController : MonoBehaviour {
 			
 			enemyArrayWave4[loop].GetComponent<Hit_Body>().Alive();
 			
-			Collider[] bodyColliders = (Collider[])enemyArrayWave4[loop].GetComponents<Collider>();
+			Collider[] bodyColliders = enemyArrayWave4[loop].GetComponents<Collider>();
 			foreach (Collider col in bodyColliders)
 			{
 				col.enabled = true;
@@ -397,7 +397,7 @@ public class WaveController : MonoBehaviour {
 			enemyArrayWave5[loop].GetComponent("iMove").SendMessage("StartMove");
 			enemyArrayWave5[loop].GetComponent<Hit_Body>().Alive();
 			
-			Collider[] bodyColliders = (Collider[])enemyArrayWave5[loop].GetComponents<Collider>();
+			Collider[] bodyColliders = enemyArrayWave5[loop].GetComponents<Collider>();
 			foreach (Collider col in bodyColliders)
 			{
 				col.enabled = true;
@@ -447,7 +447,7 @@ public class WaveController : MonoBehaviour {
 			
 			enemyArrayWave6[loop].GetComponent<Hit_Body>().Alive();
 			
-			Collider[] bodyColliders = (Collider[])enemyArrayWave6[loop].GetComponents<Collider>();
+			Collider[] bodyColliders = enemyArrayWave6[loop].GetComponents<Collider>();
 			foreach (Collider col in bodyColliders)
 			{
 				col.enabled = true;
@@ -673,7 +673,7 @@ public class WaveController : MonoBehaviour {
 			
 			enemyArrayWave4[loop].GetComponent<Hit_Body>().Alive();
 			
-			Collider[] bodyColliders = (Collider[])enemyArrayWave4[loop].GetComponents<Collider>();
+			Collider[] bodyColliders = enemyArrayWave4[loop].GetComponents<Collider>();
 			foreach (Collider col in bodyColliders)
 			{
 				col.enabled = true;
@@ -767,7 +767,7 @@ public class WaveController : MonoBehaviour {
 			// Shooting by revived wave 5 enemies is turned off here, as it is by EnableAllChildren
 			// for the earlier waves.
 			enemyArrayWave5[loop].GetComponent<Test>().enabled = false;
-			Collider[] bodyColliders = (Collider[])enemyArrayWave5[loop].GetComponents<Collider>();
+			Collider[] bodyColliders = enemyArrayWave5[loop].GetComponents<Collider>();
 			foreach (Collider col in bodyColliders)
 			{
 				col.enabled = true;
@@ -849,7 +849,7 @@ public class WaveController : MonoBehaviour {
 			enemyArrayWave6[loop].GetComponent<iMove>().SendMessage("StartMove");
 			enemyArrayWave6[loop].GetComponent<Test>().enabled = false;
 			
-			Collider[] bodyColliders = (Collider[])enemyArrayWave6[loop].GetComponents<Collider>();
+			Collider[] bodyColliders = enemyArrayWave6[loop].GetComponents<Collider>();
 			foreach (Collider col in bodyColliders)
 			{
 				col.enabled = true;
